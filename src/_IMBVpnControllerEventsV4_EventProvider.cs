@@ -1,0 +1,116 @@
+namespace Draberia.Vpn.Interop;
+using System;
+using System.Collections;
+using System.Runtime.InteropServices;
+using System.Runtime.InteropServices.ComTypes;
+
+internal sealed partial class _IMBVpnControllerEventsV4_EventProvider : _IMBVpnControllerEventsV4_Event, IDisposable
+{
+    private WeakReference m_wkConnectionPointContainer;
+    private ArrayList m_aEventSinkHelpers;
+    private IConnectionPoint m_ConnectionPoint;
+
+    void Init()
+    {
+      IConnectionPoint pConnectionPoint = null;
+      Guid tmp;
+      tmp = new Guid(new byte[] {(byte)0x13, (byte)0x03, (byte)0xD2, (byte)0xEC, (byte)0x7B, (byte)0x8A, (byte)0x9F, (byte)0x4B, (byte)0xA7, (byte)0xF7, (byte)0xDC, (byte)0x03, (byte)0x76, (byte)0x92, (byte)0x6A, (byte)0xB6});
+      ((IConnectionPointContainer)m_wkConnectionPointContainer.Target).FindConnectionPoint(ref tmp, out pConnectionPoint);
+      m_ConnectionPoint = (IConnectionPoint)pConnectionPoint;
+      m_aEventSinkHelpers = new ArrayList();
+    }
+
+    public void add_AutoConnectChangedCallback(_IMBVpnControllerEventsV4_AutoConnectChangedCallbackEventHandler eventHandler)
+    {
+      lock (this)
+      {
+        if (m_ConnectionPoint == null)
+          Init();
+
+        _IMBVpnControllerEventsV4_SinkHelper eventSinkHelper = new _IMBVpnControllerEventsV4_SinkHelper();
+        int cookie = 0;
+        m_ConnectionPoint.Advise(eventSinkHelper, out cookie);
+        eventSinkHelper.m_dwCookie = cookie;
+        eventSinkHelper.m_AutoConnectChangedCallbackDelegate = eventHandler;
+        m_aEventSinkHelpers.Add(eventSinkHelper);
+      }
+    }
+    public void remove_AutoConnectChangedCallback(_IMBVpnControllerEventsV4_AutoConnectChangedCallbackEventHandler eventHandler)
+    {
+      lock (this)
+      {
+        if (m_aEventSinkHelpers == null)
+          return;
+
+        int count = m_aEventSinkHelpers.Count;
+        for (int index = 0; index < count; ++index)
+        {
+          _IMBVpnControllerEventsV4_SinkHelper eventSinkHelper = (_IMBVpnControllerEventsV4_SinkHelper)m_aEventSinkHelpers[index];
+          if (eventSinkHelper.m_AutoConnectChangedCallbackDelegate != null && eventSinkHelper.m_AutoConnectChangedCallbackDelegate.Equals(eventHandler))
+          {
+            m_aEventSinkHelpers.RemoveAt(index);
+            m_ConnectionPoint.Unadvise(eventSinkHelper.m_dwCookie);
+            if (count == 1)
+            {
+              Marshal.ReleaseComObject(m_ConnectionPoint);
+              m_ConnectionPoint = null;
+              m_aEventSinkHelpers = null;
+            }
+            break;
+          }
+        }
+      }
+    }
+
+    public void add_KillSwitchSettingChangedCallback(_IMBVpnControllerEventsV4_KillSwitchSettingChangedCallbackEventHandler eventHandler)
+    {
+      lock (this)
+      {
+        if (m_ConnectionPoint == null)
+          Init();
+
+        _IMBVpnControllerEventsV4_SinkHelper eventSinkHelper = new _IMBVpnControllerEventsV4_SinkHelper();
+        int cookie = 0;
+        m_ConnectionPoint.Advise(eventSinkHelper, out cookie);
+        eventSinkHelper.m_dwCookie = cookie;
+        eventSinkHelper.m_KillSwitchSettingChangedCallbackDelegate = eventHandler;
+        m_aEventSinkHelpers.Add(eventSinkHelper);
+      }
+    }
+    public void remove_KillSwitchSettingChangedCallback(_IMBVpnControllerEventsV4_KillSwitchSettingChangedCallbackEventHandler eventHandler)
+    {
+      lock (this)
+      {
+        if (m_aEventSinkHelpers == null)
+          return;
+
+        int count = m_aEventSinkHelpers.Count;
+        for (int index = 0; index < count; ++index)
+        {
+          _IMBVpnControllerEventsV4_SinkHelper eventSinkHelper = (_IMBVpnControllerEventsV4_SinkHelper)m_aEventSinkHelpers[index];
+          if (eventSinkHelper.m_KillSwitchSettingChangedCallbackDelegate != null && eventSinkHelper.m_KillSwitchSettingChangedCallbackDelegate.Equals(eventHandler))
+          {
+            m_aEventSinkHelpers.RemoveAt(index);
+            m_ConnectionPoint.Unadvise(eventSinkHelper.m_dwCookie);
+            if (count == 1)
+            {
+              Marshal.ReleaseComObject(m_ConnectionPoint);
+              m_ConnectionPoint = null;
+              m_aEventSinkHelpers = null;
+            }
+            break;
+          }
+        }
+      }
+    }
+
+    public _IMBVpnControllerEventsV4_EventProvider(Object container)
+    {
+      m_wkConnectionPointContainer = new WeakReference((IConnectionPointContainer)container);
+    }
+    public void Dispose()
+    {
+      Finalize();
+      GC.SuppressFinalize(this);
+    }
+  }

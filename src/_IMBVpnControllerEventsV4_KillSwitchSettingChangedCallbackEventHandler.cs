@@ -1,0 +1,8 @@
+using System.Diagnostics.CodeAnalysis;
+using System.Runtime.InteropServices;
+
+namespace Draberia.Vpn.Interop;
+
+[TypeLibType(TypeLibTypeFlags.FHidden)]
+[ComVisible(false)]
+public delegate void _IMBVpnControllerEventsV4_KillSwitchSettingChangedCallbackEventHandler([In] bool newVal);

@@ -1,0 +1,74 @@
+namespace Draberia.Vpn.Interop;
+using System;
+using System.Collections;
+using System.Runtime.InteropServices;
+using System.Runtime.InteropServices.ComTypes;
+
+internal sealed partial class _IMBVpnControllerEventsV6_EventProvider : _IMBVpnControllerEventsV6_Event, IDisposable
+{
+    private WeakReference m_wkConnectionPointContainer;
+    private ArrayList m_aEventSinkHelpers;
+    private IConnectionPoint m_ConnectionPoint;
+
+    void Init()
+    {
+      IConnectionPoint pConnectionPoint = null;
+      Guid tmp;
+      tmp = new Guid(new byte[] {(byte)0xDA, (byte)0x1C, (byte)0x40, (byte)0x3B, (byte)0x97, (byte)0xBD, (byte)0xED, (byte)0x48, (byte)0xBA, (byte)0x3A, (byte)0x01, (byte)0x4C, (byte)0xD5, (byte)0x95, (byte)0xEF, (byte)0x36});
+      ((IConnectionPointContainer)m_wkConnectionPointContainer.Target).FindConnectionPoint(ref tmp, out pConnectionPoint);
+      m_ConnectionPoint = (IConnectionPoint)pConnectionPoint;
+      m_aEventSinkHelpers = new ArrayList();
+    }
+
+    public void add_VPNSelectedServerRegionChangedCallbackV2(_IMBVpnControllerEventsV6_VPNSelectedServerRegionChangedCallbackV2EventHandler eventHandler)
+    {
+      lock (this)
+      {
+        if (m_ConnectionPoint == null)
+          Init();
+
+        _IMBVpnControllerEventsV6_SinkHelper eventSinkHelper = new _IMBVpnControllerEventsV6_SinkHelper();
+        int cookie = 0;
+        m_ConnectionPoint.Advise(eventSinkHelper, out cookie);
+        eventSinkHelper.m_dwCookie = cookie;
+        eventSinkHelper.m_VPNSelectedServerRegionChangedCallbackV2Delegate = eventHandler;
+        m_aEventSinkHelpers.Add(eventSinkHelper);
+      }
+    }
+    public void remove_VPNSelectedServerRegionChangedCallbackV2(_IMBVpnControllerEventsV6_VPNSelectedServerRegionChangedCallbackV2EventHandler eventHandler)
+    {
+      lock (this)
+      {
+        if (m_aEventSinkHelpers == null)
+          return;
+
+        int count = m_aEventSinkHelpers.Count;
+        for (int index = 0; index < count; ++index)
+        {
+          _IMBVpnControllerEventsV6_SinkHelper eventSinkHelper = (_IMBVpnControllerEventsV6_SinkHelper)m_aEventSinkHelpers[index];
+          if (eventSinkHelper.m_VPNSelectedServerRegionChangedCallbackV2Delegate != null && eventSinkHelper.m_VPNSelectedServerRegionChangedCallbackV2Delegate.Equals(eventHandler))
+          {
+            m_aEventSinkHelpers.RemoveAt(index);
+            m_ConnectionPoint.Unadvise(eventSinkHelper.m_dwCookie);
+            if (count == 1)
+            {
+              Marshal.ReleaseComObject(m_ConnectionPoint);
+              m_ConnectionPoint = null;
+              m_aEventSinkHelpers = null;
+            }
+            break;
+          }
+        }
+      }
+    }
+
+    public _IMBVpnControllerEventsV6_EventProvider(Object container)
+    {
+      m_wkConnectionPointContainer = new WeakReference((IConnectionPointContainer)container);
+    }
+    public void Dispose()
+    {
+      Finalize();
+      GC.SuppressFinalize(this);
+    }
+  }

@@ -1,0 +1,87 @@
+using System;
+using System.Collections;
+using System.Runtime.InteropServices;
+using System.Runtime.InteropServices.ComTypes;
+
+namespace Draberia.Vpn.Interop;
+
+internal sealed partial class _IMBVpnServiceControllerEventsV2_EventProvider : _IMBVpnServiceControllerEventsV2_Event, IDisposable
+{
+    private WeakReference m_wkConnectionPointContainer;
+
+    private ArrayList m_aEventSinkHelpers;
+
+    private IConnectionPoint m_ConnectionPoint;
+
+    private void Init()
+    {
+        IConnectionPoint ret = null;
+
+        Guid riid = new(3672060772u, 43711, 19863, 176, 48, 31, 139, 61, 130, 200, 180);
+        ((IConnectionPointContainer)m_wkConnectionPointContainer.Target).FindConnectionPoint(ref riid, out ret);
+        m_ConnectionPoint = (IConnectionPoint)ret;
+        m_aEventSinkHelpers = new ArrayList();
+    }
+
+    public void add_ServiceAutoStartChangedCallback(_IMBVpnServiceControllerEventsV2_ServiceAutoStartChangedCallbackEventHandler handler)
+    {
+        lock (this)
+        {
+            if (m_ConnectionPoint == null)
+            {
+                Init();
+            }
+            _IMBVpnServiceControllerEventsV2_SinkHelper sinkHelper = new();
+            int handle = 0;
+            m_ConnectionPoint.Advise(sinkHelper, out handle);
+            sinkHelper.m_dwCookie = handle;
+            sinkHelper.m_ServiceAutoStartChangedCallbackDelegate = handler;
+            m_aEventSinkHelpers.Add(sinkHelper);
+        }
+    }
+
+    public void remove_ServiceAutoStartChangedCallback(_IMBVpnServiceControllerEventsV2_ServiceAutoStartChangedCallbackEventHandler handler)
+    {
+        lock (this)
+        {
+            if (m_aEventSinkHelpers != null)
+            {
+                int count = m_aEventSinkHelpers.Count;
+                int num = 0;
+                if (0 < count)
+                {
+                    do
+                    {
+                        _IMBVpnServiceControllerEventsV2_SinkHelper sinkHelper = (_IMBVpnServiceControllerEventsV2_SinkHelper)m_aEventSinkHelpers[num];
+                        if (sinkHelper.m_ServiceAutoStartChangedCallbackDelegate != null && sinkHelper.m_ServiceAutoStartChangedCallbackDelegate.Equals(handler))
+                        {
+                            m_aEventSinkHelpers.RemoveAt(num);
+                            m_ConnectionPoint.Unadvise(sinkHelper.m_dwCookie);
+                            if (count <= 1)
+                            {
+                                Marshal.ReleaseComObject(m_ConnectionPoint);
+                                m_ConnectionPoint = null;
+                                m_aEventSinkHelpers = null;
+                            }
+                            break;
+                        }
+
+                        num++;
+                    }
+                    while (num < count);
+                }
+            }
+        }
+    }
+
+    public _IMBVpnServiceControllerEventsV2_EventProvider(object connectionPointContainer_)
+    {
+        m_wkConnectionPointContainer = new WeakReference((IConnectionPointContainer)connectionPointContainer_);
+    }
+
+    public void Dispose()
+    {
+        Finalize();
+        GC.SuppressFinalize(this);
+    }
+}
