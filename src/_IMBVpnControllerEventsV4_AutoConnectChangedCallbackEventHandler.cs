@@ -4,5 +4,4 @@ using System.Runtime.InteropServices;
 namespace Draberia.Vpn.Interop;
 
 [ComVisible(false)]
-[TypeLibType(TypeLibTypeFlags.FHidden)]
 public delegate void _IMBVpnControllerEventsV4_AutoConnectChangedCallbackEventHandler([In] bool newVal);

@@ -3,6 +3,5 @@ using System.Runtime.InteropServices;
 
 namespace Draberia.Vpn.Interop;
 
-[TypeLibType(TypeLibTypeFlags.FHidden)]
 [ComVisible(false)]
 public delegate void _IMBVpnControllerEventsV4_KillSwitchSettingChangedCallbackEventHandler([In] bool newVal);
