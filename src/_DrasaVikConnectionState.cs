@@ -1,0 +1,9 @@
+namespace Draberia.Vpn.Interop;
+
+public enum _DrasaVikConnectionState
+{
+    Disconnected,
+    Connecting,
+    Connected,
+    Disconnecting
+}

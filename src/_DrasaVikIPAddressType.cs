@@ -1,0 +1,7 @@
+namespace Draberia.Vpn.Interop;
+
+public enum _DrasaVikIPAddressType
+{
+    IPv4,
+    IPv6
+}

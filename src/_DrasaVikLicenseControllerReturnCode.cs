@@ -1,0 +1,7 @@
+namespace Draberia.Vpn.Interop;
+
+public enum _DrasaVikLicenseControllerReturnCode
+{
+    Success,
+    Refused
+}

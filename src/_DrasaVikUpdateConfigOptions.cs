@@ -1,0 +1,6 @@
+namespace Draberia.Vpn.Interop;
+
+public enum _DrasaVikUpdateConfigOptions
+{
+    AutoUpdate
+}

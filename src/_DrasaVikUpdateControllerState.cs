@@ -1,0 +1,8 @@
+namespace Draberia.Vpn.Interop;
+
+public enum _DrasaVikUpdateControllerState
+{
+    Stopped,
+    Idle,
+    Updating
+}
