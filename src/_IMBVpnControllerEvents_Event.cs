@@ -1,0 +1,15 @@
+using System.Runtime.InteropServices;
+
+namespace Draberia.Vpn.Interop;
+
+[ComEventInterface(typeof(_IMBVpnControllerEvents), typeof(_IMBVpnControllerEvents_EventProvider))]
+[ComVisible(false)]
+[TypeLibType(TypeLibTypeFlags.FHidden)]
+public interface _IMBVpnControllerEvents_Event
+{
+    event _IMBVpnControllerEvents_VPNConnectionStateChangedCallbackEventHandler VPNConnectionStateChangedCallback;
+    event _IMBVpnControllerEvents_VPNSelectedServerRegionChangedCallbackEventHandler VPNSelectedServerRegionChangedCallback;
+    event _IMBVpnControllerEvents_VPNServerRegionListChangedCallbackEventHandler VPNServerRegionListChangedCallback;
+    event _IMBVpnControllerEvents_AllowLocalTrafficSettingChangedCallbackEventHandler AllowLocalTrafficSettingChangedCallback;
+    event _IMBVpnControllerEvents_AllowIpv6SettingChangedCallbackEventHandler AllowIpv6SettingChangedCallback;
+}
