@@ -102,6 +102,31 @@ namespace Draberia.Vpn.Interop
             }
         }
 
+        event _IMBVpnControllerEventsV8_AutoConnectInsecureNetworksSettingsChangedCallbackEventHandler _IMBVpnControllerEventsV8_Event.AutoConnectInsecureNetworksSettingsChangedCallback {
+            add { add_AutoConnectInsecureNetworksSettingsChangedCallback(value); }
+            remove { remove_AutoConnectInsecureNetworksSettingsChangedCallback(value); }
+        }
+
+        event _IMBVpnControllerEventsV8_AutoConnectNotificationCallbackEventHandler _IMBVpnControllerEventsV8_Event.AutoConnectNotificationCallback {
+            add { add_AutoConnectNotificationCallback(value); }
+            remove { remove_AutoConnectNotificationCallback(value); }
+        }
+
+        private void Dispose ( bool disposing ) {
+            lock (this) {
+                try {
+                    if (m_ConnectionPoint != null) {
+                        foreach (_IMBVpnControllerEventsV8_SinkHelper eventSinkHelper in m_aEventSinkHelpers)
+                            m_ConnectionPoint.Unadvise(eventSinkHelper.m_dwCookie);
+                        Marshal.ReleaseComObject(m_ConnectionPoint);
+                    }
+                } catch (Exception) {
+                }
+                m_ConnectionPoint = null;
+                m_aEventSinkHelpers = null;
+            }
+        }
+
         public _IMBVpnControllerEventsV8_EventProvider ( System.Object obj ) {
             m_wkConnectionPointContainer = new System.WeakReference((System.Runtime.InteropServices.ComTypes.IConnectionPointContainer)obj);
         }
@@ -196,6 +221,26 @@ namespace Draberia.Vpn.Interop
                         break;
                     }
                 }
+            }
+        }
+
+        event _IMBVpnControllerEventsV9_ReconnectScheduledCallbackEventHandler _IMBVpnControllerEventsV9_Event.ReconnectScheduledCallback {
+            add { add_ReconnectScheduledCallback(value); }
+            remove { remove_ReconnectScheduledCallback(value); }
+        }
+
+        private void Dispose ( bool disposing ) {
+            lock (this) {
+                try {
+                    if (m_ConnectionPoint != null) {
+                        foreach (_IMBVpnControllerEventsV9_SinkHelper eventSinkHelper in m_aEventSinkHelpers)
+                            m_ConnectionPoint.Unadvise(eventSinkHelper.m_dwCookie);
+                        Marshal.ReleaseComObject(m_ConnectionPoint);
+                    }
+                } catch (Exception) {
+                }
+                m_ConnectionPoint = null;
+                m_aEventSinkHelpers = null;
             }
         }
 
@@ -516,6 +561,51 @@ namespace Draberia.Vpn.Interop
                         break;
                     }
                 }
+            }
+        }
+
+        event _IMBVpnUpdateControllerEvents_ConfigurationChangedEventHandler _IMBVpnUpdateControllerEvents_Event.ConfigurationChanged {
+            add { add_ConfigurationChanged(value); }
+            remove { remove_ConfigurationChanged(value); }
+        }
+
+        event _IMBVpnUpdateControllerEvents_UpdateProgressEventHandler _IMBVpnUpdateControllerEvents_Event.UpdateProgress {
+            add { add_UpdateProgress(value); }
+            remove { remove_UpdateProgress(value); }
+        }
+
+        event _IMBVpnUpdateControllerEvents_ControllerStateEventHandler _IMBVpnUpdateControllerEvents_Event.ControllerState {
+            add { add_ControllerState(value); }
+            remove { remove_ControllerState(value); }
+        }
+
+        event _IMBVpnUpdateControllerEvents_UpdateAvailableEventHandler _IMBVpnUpdateControllerEvents_Event.UpdateAvailable {
+            add { add_UpdateAvailable(value); }
+            remove { remove_UpdateAvailable(value); }
+        }
+
+        event _IMBVpnUpdateControllerEvents_UpdateDownloadedEventHandler _IMBVpnUpdateControllerEvents_Event.UpdateDownloaded {
+            add { add_UpdateDownloaded(value); }
+            remove { remove_UpdateDownloaded(value); }
+        }
+
+        event _IMBVpnUpdateControllerEvents_UpdateAppliedEventHandler _IMBVpnUpdateControllerEvents_Event.UpdateApplied {
+            add { add_UpdateApplied(value); }
+            remove { remove_UpdateApplied(value); }
+        }
+
+        private void Dispose ( bool disposing ) {
+            lock (this) {
+                try {
+                    if (m_ConnectionPoint != null) {
+                        foreach (_IMBVpnUpdateControllerEvents_SinkHelper eventSinkHelper in m_aEventSinkHelpers)
+                            m_ConnectionPoint.Unadvise(eventSinkHelper.m_dwCookie);
+                        Marshal.ReleaseComObject(m_ConnectionPoint);
+                    }
+                } catch (Exception) {
+                }
+                m_ConnectionPoint = null;
+                m_aEventSinkHelpers = null;
             }
         }
 

@@ -118,6 +118,33 @@ namespace Draberia.Vpn.Interop
 			}
 		}
 
+		event _IMBVpnControllerEventsV2_SystemIPAddressChangedCallbackEventHandler _IMBVpnControllerEventsV2_Event.SystemIPAddressChangedCallback
+		{
+			add { add_SystemIPAddressChangedCallback(value); }
+			remove { remove_SystemIPAddressChangedCallback(value); }
+		}
+
+		private void Finalize()
+		{
+			lock (this)
+			{
+				try
+				{
+					if (m_ConnectionPoint != null)
+					{
+						foreach (_IMBVpnControllerEventsV2_SinkHelper sinkHelper in m_aEventSinkHelpers)
+							m_ConnectionPoint.Unadvise(sinkHelper.m_dwCookie);
+						Marshal.ReleaseComObject(m_ConnectionPoint);
+					}
+				}
+				catch (Exception)
+				{
+				}
+				m_ConnectionPoint = null;
+				m_aEventSinkHelpers = null;
+			}
+		}
+
 		public _IMBVpnControllerEventsV2_EventProvider(object connectionPointContainer)
 		{
 			m_wkConnectionPointContainer = new WeakReference((IConnectionPointContainer)connectionPointContainer);

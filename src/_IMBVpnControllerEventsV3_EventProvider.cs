@@ -62,6 +62,33 @@ internal sealed partial class _IMBVpnControllerEventsV3_EventProvider : _IMBVpnC
       }
     }
 
+    event _IMBVpnControllerEventsV3_DNSServerOverrideChangedCallbackEventHandler _IMBVpnControllerEventsV3_Event.DNSServerOverrideChangedCallback
+    {
+      add { add_DNSServerOverrideChangedCallback(value); }
+      remove { remove_DNSServerOverrideChangedCallback(value); }
+    }
+
+    private void Finalize()
+    {
+      lock (this)
+      {
+        try
+        {
+          if (m_ConnectionPoint != null)
+          {
+            foreach (_IMBVpnControllerEventsV3_SinkHelper sinkHelper in m_aEventSinkHelpers)
+              m_ConnectionPoint.Unadvise(sinkHelper.m_dwCookie);
+            Marshal.ReleaseComObject(m_ConnectionPoint);
+          }
+        }
+        catch (Exception)
+        {
+        }
+        m_ConnectionPoint = null;
+        m_aEventSinkHelpers = null;
+      }
+    }
+
     public _IMBVpnControllerEventsV3_EventProvider(Object container)
     {
       m_wkConnectionPointContainer = new WeakReference((IConnectionPointContainer)container);

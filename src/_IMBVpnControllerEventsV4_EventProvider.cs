@@ -104,6 +104,39 @@ internal sealed partial class _IMBVpnControllerEventsV4_EventProvider : _IMBVpnC
       }
     }
 
+    event _IMBVpnControllerEventsV4_AutoConnectChangedCallbackEventHandler _IMBVpnControllerEventsV4_Event.AutoConnectChangedCallback
+    {
+      add { add_AutoConnectChangedCallback(value); }
+      remove { remove_AutoConnectChangedCallback(value); }
+    }
+
+    event _IMBVpnControllerEventsV4_KillSwitchSettingChangedCallbackEventHandler _IMBVpnControllerEventsV4_Event.KillSwitchSettingChangedCallback
+    {
+      add { add_KillSwitchSettingChangedCallback(value); }
+      remove { remove_KillSwitchSettingChangedCallback(value); }
+    }
+
+    private void Finalize()
+    {
+      lock (this)
+      {
+        try
+        {
+          if (m_ConnectionPoint != null)
+          {
+            foreach (_IMBVpnControllerEventsV4_SinkHelper sinkHelper in m_aEventSinkHelpers)
+              m_ConnectionPoint.Unadvise(sinkHelper.m_dwCookie);
+            Marshal.ReleaseComObject(m_ConnectionPoint);
+          }
+        }
+        catch (Exception)
+        {
+        }
+        m_ConnectionPoint = null;
+        m_aEventSinkHelpers = null;
+      }
+    }
+
     public _IMBVpnControllerEventsV4_EventProvider(Object container)
     {
       m_wkConnectionPointContainer = new WeakReference((IConnectionPointContainer)container);

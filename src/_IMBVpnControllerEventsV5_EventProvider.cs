@@ -62,6 +62,33 @@ internal sealed partial class _IMBVpnControllerEventsV5_EventProvider : _IMBVpnC
       }
     }
 
+    event _IMBVpnControllerEventsV5_VPNConnectionRulesListChangedCallbackEventHandler _IMBVpnControllerEventsV5_Event.VPNConnectionRulesListChangedCallback
+    {
+      add { add_VPNConnectionRulesListChangedCallback(value); }
+      remove { remove_VPNConnectionRulesListChangedCallback(value); }
+    }
+
+    private void Finalize()
+    {
+      lock (this)
+      {
+        try
+        {
+          if (m_ConnectionPoint != null)
+          {
+            foreach (_IMBVpnControllerEventsV5_SinkHelper sinkHelper in m_aEventSinkHelpers)
+              m_ConnectionPoint.Unadvise(sinkHelper.m_dwCookie);
+            Marshal.ReleaseComObject(m_ConnectionPoint);
+          }
+        }
+        catch (Exception)
+        {
+        }
+        m_ConnectionPoint = null;
+        m_aEventSinkHelpers = null;
+      }
+    }
+
     public _IMBVpnControllerEventsV5_EventProvider(Object container)
     {
       m_wkConnectionPointContainer = new WeakReference((IConnectionPointContainer)container);

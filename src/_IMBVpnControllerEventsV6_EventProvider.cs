@@ -62,6 +62,33 @@ internal sealed partial class _IMBVpnControllerEventsV6_EventProvider : _IMBVpnC
       }
     }
 
+    event _IMBVpnControllerEventsV6_VPNSelectedServerRegionChangedCallbackV2EventHandler _IMBVpnControllerEventsV6_Event.VPNSelectedServerRegionChangedCallbackV2
+    {
+      add { add_VPNSelectedServerRegionChangedCallbackV2(value); }
+      remove { remove_VPNSelectedServerRegionChangedCallbackV2(value); }
+    }
+
+    private void Finalize()
+    {
+      lock (this)
+      {
+        try
+        {
+          if (m_ConnectionPoint != null)
+          {
+            foreach (_IMBVpnControllerEventsV6_SinkHelper sinkHelper in m_aEventSinkHelpers)
+              m_ConnectionPoint.Unadvise(sinkHelper.m_dwCookie);
+            Marshal.ReleaseComObject(m_ConnectionPoint);
+          }
+        }
+        catch (Exception)
+        {
+        }
+        m_ConnectionPoint = null;
+        m_aEventSinkHelpers = null;
+      }
+    }
+
     public _IMBVpnControllerEventsV6_EventProvider(Object container)
     {
       m_wkConnectionPointContainer = new WeakReference((IConnectionPointContainer)container);

@@ -62,6 +62,33 @@ internal sealed partial class _IMBVpnControllerEventsV7_EventProvider : _IMBVpnC
       }
     }
 
+    event _IMBVpnControllerEventsV7_VPNDriverTypeChangedCallbackEventHandler _IMBVpnControllerEventsV7_Event.VPNDriverTypeChangedCallback
+    {
+      add { add_VPNDriverTypeChangedCallback(value); }
+      remove { remove_VPNDriverTypeChangedCallback(value); }
+    }
+
+    private void Finalize()
+    {
+      lock (this)
+      {
+        try
+        {
+          if (m_ConnectionPoint != null)
+          {
+            foreach (_IMBVpnControllerEventsV7_SinkHelper sinkHelper in m_aEventSinkHelpers)
+              m_ConnectionPoint.Unadvise(sinkHelper.m_dwCookie);
+            Marshal.ReleaseComObject(m_ConnectionPoint);
+          }
+        }
+        catch (Exception)
+        {
+        }
+        m_ConnectionPoint = null;
+        m_aEventSinkHelpers = null;
+      }
+    }
+
     public _IMBVpnControllerEventsV7_EventProvider(Object container)
     {
       m_wkConnectionPointContainer = new WeakReference((IConnectionPointContainer)container);

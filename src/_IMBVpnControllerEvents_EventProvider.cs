@@ -426,6 +426,57 @@ namespace Draberia.Vpn.Interop
 			}
 		}
 
+		event _IMBVpnControllerEvents_VPNConnectionStateChangedCallbackEventHandler _IMBVpnControllerEvents_Event.VPNConnectionStateChangedCallback
+		{
+			add { add_VPNConnectionStateChangedCallback(value); }
+			remove { remove_VPNConnectionStateChangedCallback(value); }
+		}
+
+		event _IMBVpnControllerEvents_VPNSelectedServerRegionChangedCallbackEventHandler _IMBVpnControllerEvents_Event.VPNSelectedServerRegionChangedCallback
+		{
+			add { add_VPNSelectedServerRegionChangedCallback(value); }
+			remove { remove_VPNSelectedServerRegionChangedCallback(value); }
+		}
+
+		event _IMBVpnControllerEvents_VPNServerRegionListChangedCallbackEventHandler _IMBVpnControllerEvents_Event.VPNServerRegionListChangedCallback
+		{
+			add { add_VPNServerRegionListChangedCallback(value); }
+			remove { remove_VPNServerRegionListChangedCallback(value); }
+		}
+
+		event _IMBVpnControllerEvents_AllowLocalTrafficSettingChangedCallbackEventHandler _IMBVpnControllerEvents_Event.AllowLocalTrafficSettingChangedCallback
+		{
+			add { add_AllowLocalTrafficSettingChangedCallback(value); }
+			remove { remove_AllowLocalTrafficSettingChangedCallback(value); }
+		}
+
+		event _IMBVpnControllerEvents_AllowIpv6SettingChangedCallbackEventHandler _IMBVpnControllerEvents_Event.AllowIpv6SettingChangedCallback
+		{
+			add { add_AllowIpv6SettingChangedCallback(value); }
+			remove { remove_AllowIpv6SettingChangedCallback(value); }
+		}
+
+		private void Finalize()
+		{
+			lock (this)
+			{
+				try
+				{
+					if (m_ConnectionPoint != null)
+					{
+						foreach (_IMBVpnControllerEvents_SinkHelper sinkHelper in m_aEventSinkHelpers)
+							m_ConnectionPoint.Unadvise(sinkHelper.m_dwCookie);
+						Marshal.ReleaseComObject(m_ConnectionPoint);
+					}
+				}
+				catch (Exception)
+				{
+				}
+				m_ConnectionPoint = null;
+				m_aEventSinkHelpers = null;
+			}
+		}
+
 		public _IMBVpnControllerEvents_EventProvider(object connectionPointContainer)
 		{
 			m_wkConnectionPointContainer = new WeakReference((IConnectionPointContainer)connectionPointContainer);

@@ -272,6 +272,45 @@ namespace Draberia.Vpn.Interop
 			}
 		}
 
+		event _IMBVpnLicenseControllerEvents_LicenseStateChangedEventHandler _IMBVpnLicenseControllerEvents_Event.LicenseStateChanged
+		{
+			add { add_LicenseStateChanged(value); }
+			remove { remove_LicenseStateChanged(value); }
+		}
+
+		event _IMBVpnLicenseControllerEvents_LicenseConfigChangedEventHandler _IMBVpnLicenseControllerEvents_Event.LicenseConfigChanged
+		{
+			add { add_LicenseConfigChanged(value); }
+			remove { remove_LicenseConfigChanged(value); }
+		}
+
+		event _IMBVpnLicenseControllerEvents_LicenseProcessingErrorEventHandler _IMBVpnLicenseControllerEvents_Event.LicenseProcessingError
+		{
+			add { add_LicenseProcessingError(value); }
+			remove { remove_LicenseProcessingError(value); }
+		}
+
+		private void Finalize()
+		{
+			lock (this)
+			{
+				try
+				{
+					if (m_ConnectionPoint != null)
+					{
+						foreach (_IMBVpnLicenseControllerEvents_SinkHelper sinkHelper in m_aEventSinkHelpers)
+							m_ConnectionPoint.Unadvise(sinkHelper.m_dwCookie);
+						Marshal.ReleaseComObject(m_ConnectionPoint);
+					}
+				}
+				catch (Exception)
+				{
+				}
+				m_ConnectionPoint = null;
+				m_aEventSinkHelpers = null;
+			}
+		}
+
 		public _IMBVpnLicenseControllerEvents_EventProvider(object connectionPointContainer)
 		{
 			m_wkConnectionPointContainer = new WeakReference((IConnectionPointContainer)connectionPointContainer);

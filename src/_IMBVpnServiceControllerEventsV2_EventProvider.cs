@@ -74,6 +74,33 @@ internal sealed partial class _IMBVpnServiceControllerEventsV2_EventProvider : _
         }
     }
 
+    event _IMBVpnServiceControllerEventsV2_ServiceAutoStartChangedCallbackEventHandler _IMBVpnServiceControllerEventsV2_Event.ServiceAutoStartChangedCallback
+    {
+        add { add_ServiceAutoStartChangedCallback(value); }
+        remove { remove_ServiceAutoStartChangedCallback(value); }
+    }
+
+    private void Finalize()
+    {
+        lock (this)
+        {
+            try
+            {
+                if (m_ConnectionPoint != null)
+                {
+                    foreach (_IMBVpnServiceControllerEventsV2_SinkHelper sinkHelper in m_aEventSinkHelpers)
+                        m_ConnectionPoint.Unadvise(sinkHelper.m_dwCookie);
+                    Marshal.ReleaseComObject(m_ConnectionPoint);
+                }
+            }
+            catch (Exception)
+            {
+            }
+            m_ConnectionPoint = null;
+            m_aEventSinkHelpers = null;
+        }
+    }
+
     public _IMBVpnServiceControllerEventsV2_EventProvider(object connectionPointContainer_)
     {
         m_wkConnectionPointContainer = new WeakReference((IConnectionPointContainer)connectionPointContainer_);

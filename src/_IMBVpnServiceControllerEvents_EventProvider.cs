@@ -227,6 +227,51 @@ internal sealed partial class _IMBVpnServiceControllerEvents_EventProvider : _IM
         }
     }
 
+    event _IMBVpnServiceControllerEvents_ServiceStoppingEventHandler _IMBVpnServiceControllerEvents_Event.ServiceStopping
+    {
+        add { add_ServiceStopping(value); }
+        remove { remove_ServiceStopping(value); }
+    }
+
+    event _IMBVpnServiceControllerEvents_LogLevelChangedEventHandler _IMBVpnServiceControllerEvents_Event.LogLevelChanged
+    {
+        add { add_LogLevelChanged(value); }
+        remove { remove_LogLevelChanged(value); }
+    }
+
+    event _IMBVpnServiceControllerEvents_LogFileChangedEventHandler _IMBVpnServiceControllerEvents_Event.LogFileChanged
+    {
+        add { add_LogFileChanged(value); }
+        remove { remove_LogFileChanged(value); }
+    }
+
+    event _IMBVpnServiceControllerEvents_ShutdownUIEventHandler _IMBVpnServiceControllerEvents_Event.ShutdownUI
+    {
+        add { add_ShutdownUI(value); }
+        remove { remove_ShutdownUI(value); }
+    }
+
+    private void Finalize()
+    {
+        lock (this)
+        {
+            try
+            {
+                if (m_ConnectionPoint != null)
+                {
+                    foreach (_IMBVpnServiceControllerEvents_SinkHelper sinkHelper in m_aEventSinkHelpers)
+                        m_ConnectionPoint.Unadvise(sinkHelper.m_dwCookie);
+                    Marshal.ReleaseComObject(m_ConnectionPoint);
+                }
+            }
+            catch (Exception)
+            {
+            }
+            m_ConnectionPoint = null;
+            m_aEventSinkHelpers = null;
+        }
+    }
+
     public _IMBVpnServiceControllerEvents_EventProvider(object connectionPointContainer_)
     {
         m_wkConnectionPointContainer = new WeakReference((IConnectionPointContainer)connectionPointContainer_);
