@@ -1495,4 +1495,34 @@ public class DrasaVikControllerClass : IMBVpnController, DrasaVikController, _IM
     /// </summary>
     [MethodImpl(MethodImplOptions.InternalCall)]
     public virtual extern void SwitchToNewServer();
+
+    public virtual extern event _IMBVpnControllerEvents_VPNConnectionStateChangedCallbackEventHandler VPNConnectionStateChangedCallback;
+
+    public virtual extern event _IMBVpnControllerEvents_VPNSelectedServerRegionChangedCallbackEventHandler VPNSelectedServerRegionChangedCallback;
+
+    public virtual extern event _IMBVpnControllerEvents_VPNServerRegionListChangedCallbackEventHandler VPNServerRegionListChangedCallback;
+
+    public virtual extern event _IMBVpnControllerEvents_AllowLocalTrafficSettingChangedCallbackEventHandler AllowLocalTrafficSettingChangedCallback;
+
+    public virtual extern event _IMBVpnControllerEvents_AllowIpv6SettingChangedCallbackEventHandler AllowIpv6SettingChangedCallback;
+
+    public virtual extern event _IMBVpnControllerEventsV2_SystemIPAddressChangedCallbackEventHandler SystemIPAddressChangedCallback;
+
+    public virtual extern event _IMBVpnControllerEventsV3_DNSServerOverrideChangedCallbackEventHandler DNSServerOverrideChangedCallback;
+
+    public virtual extern event _IMBVpnControllerEventsV4_AutoConnectChangedCallbackEventHandler AutoConnectChangedCallback;
+
+    public virtual extern event _IMBVpnControllerEventsV4_KillSwitchSettingChangedCallbackEventHandler KillSwitchSettingChangedCallback;
+
+    public virtual extern event _IMBVpnControllerEventsV5_VPNConnectionRulesListChangedCallbackEventHandler VPNConnectionRulesListChangedCallback;
+
+    public virtual extern event _IMBVpnControllerEventsV6_VPNSelectedServerRegionChangedCallbackV2EventHandler VPNSelectedServerRegionChangedCallbackV2;
+
+    public virtual extern event _IMBVpnControllerEventsV7_VPNDriverTypeChangedCallbackEventHandler VPNDriverTypeChangedCallback;
+
+    public virtual extern event _IMBVpnControllerEventsV8_AutoConnectInsecureNetworksSettingsChangedCallbackEventHandler AutoConnectInsecureNetworksSettingsChangedCallback;
+
+    public virtual extern event _IMBVpnControllerEventsV8_AutoConnectNotificationCallbackEventHandler AutoConnectNotificationCallback;
+
+    public virtual extern event _IMBVpnControllerEventsV9_ReconnectScheduledCallbackEventHandler ReconnectScheduledCallback;
 }

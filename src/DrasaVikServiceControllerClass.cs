@@ -161,4 +161,14 @@ public class DrasaVikServiceControllerClass : IMBVpnServiceController, DrasaVikS
 
     [MethodImpl(MethodImplOptions.InternalCall)]
     extern void IMBVpnServiceControllerV2.SetServiceConfig([In][MarshalAs(UnmanagedType.BStr)] string Name, [In][MarshalAs(UnmanagedType.BStr)] string Desc, [In] int Delay);
+
+    public virtual extern event _IMBVpnServiceControllerEvents_ServiceStoppingEventHandler ServiceStopping;
+
+    public virtual extern event _IMBVpnServiceControllerEvents_LogLevelChangedEventHandler LogLevelChanged;
+
+    public virtual extern event _IMBVpnServiceControllerEvents_LogFileChangedEventHandler LogFileChanged;
+
+    public virtual extern event _IMBVpnServiceControllerEvents_ShutdownUIEventHandler ShutdownUI;
+
+    public virtual extern event _IMBVpnServiceControllerEventsV2_ServiceAutoStartChangedCallbackEventHandler ServiceAutoStartChangedCallback;
 }

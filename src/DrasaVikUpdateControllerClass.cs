@@ -48,4 +48,16 @@ public class DrasaVikUpdateControllerClass : IMBVpnUpdateController, DrasaVikUpd
     [MethodImpl(MethodImplOptions.InternalCall)]
     [DispId(12)]
     public virtual extern void PowerResumeNotification(bool wasPowerSuspendCalled);
+
+    public virtual extern event _IMBVpnUpdateControllerEvents_ConfigurationChangedEventHandler ConfigurationChanged;
+
+    public virtual extern event _IMBVpnUpdateControllerEvents_UpdateProgressEventHandler UpdateProgress;
+
+    public virtual extern event _IMBVpnUpdateControllerEvents_ControllerStateEventHandler ControllerState;
+
+    public virtual extern event _IMBVpnUpdateControllerEvents_UpdateAvailableEventHandler UpdateAvailable;
+
+    public virtual extern event _IMBVpnUpdateControllerEvents_UpdateDownloadedEventHandler UpdateDownloaded;
+
+    public virtual extern event _IMBVpnUpdateControllerEvents_UpdateAppliedEventHandler UpdateApplied;
 }
