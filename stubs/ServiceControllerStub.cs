@@ -8,6 +8,8 @@ namespace Draberia.Vpn.Stubs;
 public class ServiceControllerStub : ComObjectStub, DrasaVikServiceController, IMBVpnServiceControllerV2, _IMBVpnServiceControllerEventsV2_Event
 {
     private VpnControllerStub vpn;
+    private LicenseControllerStub licence;
+    private UpdateControllerStub update;
     private string logFile;
     private _DrasaVikSCLogLevel logLevel;
     private bool powerSuspended;
@@ -22,8 +24,8 @@ public class ServiceControllerStub : ComObjectStub, DrasaVikServiceController, I
     public uint LogonSessionId { get; private set; }
 
     public DrasaVikController VpnController => vpn;
-    public DrasaVikLicenseController LicenseController => null;
-    public DrasaVikUpdateController UpdateController => null;
+    public DrasaVikLicenseController LicenseController => licence;
+    public DrasaVikUpdateController UpdateController => update;
 
     public string LogFile
     {
@@ -51,25 +53,35 @@ public class ServiceControllerStub : ComObjectStub, DrasaVikServiceController, I
     {
         InstallDir ??= pCoreFolderPath;
         DataDir ??= pDefsFolderPath;
+        licence = new LicenseControllerStub();
+        licence.Start(pCoreFolderPath, DataDir, ProductCode, ProductVersion, ProductBuild, "", "");
         vpn = new VpnControllerStub { LogLevel = logLevel };
-        vpn.Start(pCoreFolderPath, DataDir, LicenseController, ProductCode, ProductVersion, ProductBuild);
+        vpn.Start(pCoreFolderPath, DataDir, licence, ProductCode, ProductVersion, ProductBuild);
+        update = new UpdateControllerStub();
+        update.Start(pCoreFolderPath, DataDir, licence, ProductCode, ProductVersion, ProductBuild);
     }
 
     public void Stop(bool isShuttingDown)
     {
         Raise<_IMBVpnServiceControllerEvents>(sink => sink.ServiceStopping());
         vpn?.Stop();
+        licence?.Stop();
+        update?.Stop();
     }
 
     public void PowerSuspendNotification()
     {
         powerSuspended = true;
         vpn?.PowerSuspendNotification();
+        licence?.PowerSuspendNotification();
+        update?.PowerSuspendNotification();
     }
 
     public void PowerResumeNotification()
     {
         vpn?.PowerResumeNotification(powerSuspended);
+        licence?.PowerResumeNotification(powerSuspended);
+        update?.PowerResumeNotification(powerSuspended);
         powerSuspended = false;
     }
 

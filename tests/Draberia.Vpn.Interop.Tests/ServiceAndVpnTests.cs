@@ -55,6 +55,7 @@ public class ServiceAndVpnTests
         service.Stop(false);
 
         var stub = (ServiceControllerStub)created;
+        Assert.All(new object[] { service.VpnController, service.LicenseController, service.UpdateController }, Assert.NotNull);
         Assert.Equal(("/opt/drasavik", Data), (service.InstallDir, service.DataDir));
         Assert.Equal(("DVPN", "2.0.0", "100"), (service.ProductCode, service.ProductVersion, service.ProductBuild));
         Assert.Equal(("/var/log/drasavik.log", _DrasaVikSCLogLevel.Debug), (service.LogFile, service.LogLevel));
