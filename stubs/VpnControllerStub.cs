@@ -112,6 +112,7 @@ public class VpnControllerStub : ComObjectStub, DrasaVikController, IMBVpnContro
 
     public void Connect()
     {
+        reconnectTimer?.Dispose();
         if (selectedRegion == "")
         {
             SetState(_DrasaVikConnectionState.Disconnected, _DrasaVikStatusCode.Error);

@@ -171,6 +171,13 @@ public class ServiceAndVpnTests
         Assert.InRange(vpn.ScheduledReconnectTickCount, before + 1000, (ulong)Environment.TickCount64 + 1000);
         Assert.True(reconnected.Wait(TimeSpan.FromSeconds(10)));
         Assert.Equal(_DrasaVikConnectionState.Connected, vpn.GetConnectionState());
+
+        // Connecting by hand ends the pause: a disconnect afterwards stays disconnected when the pause would have ended.
+        vpn.PauseConnection(1);
+        vpn.Connect();
+        vpn.Disconnect();
+        Thread.Sleep(1500);
+        Assert.Equal(_DrasaVikConnectionState.Disconnected, vpn.GetConnectionState());
     }
 
     [Fact]
