@@ -6,7 +6,7 @@ namespace Draberia.Vpn.Interop
 
     [Guid("630BF4AB-798E-46B4-A0FF-B8F96FB973C7")]
     [ComImport]
-    [TypeLibType(4288)]
+    [TypeLibType(TypeLibTypeFlags.FDual | TypeLibTypeFlags.FNonExtensible | TypeLibTypeFlags.FDispatchable)]
     public interface IMBVpnServiceController
     {
         [DispId(1)]
@@ -40,7 +40,7 @@ namespace Draberia.Vpn.Interop
 
     [Guid("67EF8056-E573-4569-ACEE-423568A45D5C")]
     [ComImport]
-    [TypeLibType(4288)]
+    [TypeLibType(TypeLibTypeFlags.FDual | TypeLibTypeFlags.FNonExtensible | TypeLibTypeFlags.FDispatchable)]
     public interface IMBVpnServiceControllerEvents
     {
         [DispId(1)]
@@ -62,7 +62,7 @@ namespace Draberia.Vpn.Interop
 
     [Guid("FDEBA5C6-5527-4DE7-882E-D2A8A231A851")]
     [ComImport]
-    [TypeLibType(4288)]
+    [TypeLibType(TypeLibTypeFlags.FDual | TypeLibTypeFlags.FNonExtensible | TypeLibTypeFlags.FDispatchable)]
     public interface IMBVpnServiceControllerEventsV2
     {
         [DispId(1)]
@@ -72,7 +72,7 @@ namespace Draberia.Vpn.Interop
 
     [Guid("1D291F6D-D632-4EFA-A78B-60CC1C296962")]
     [ComImport]
-    [TypeLibType(4288)]
+    [TypeLibType(TypeLibTypeFlags.FDual | TypeLibTypeFlags.FNonExtensible | TypeLibTypeFlags.FDispatchable)]
     public interface IMBVpnServiceControllerV2 : IMBVpnServiceController
     {
         [DispId(1)]
@@ -229,7 +229,7 @@ namespace Draberia.Vpn.Interop
 
     [Guid("3C7A3F67-C74B-42C0-AB67-9287284850AB")]
     [ComImport]
-    [TypeLibType(4288)]
+    [TypeLibType(TypeLibTypeFlags.FDual | TypeLibTypeFlags.FNonExtensible | TypeLibTypeFlags.FDispatchable)]
     public interface IMBVpnUpdateController
     {
         [DispId(1)]
@@ -267,7 +267,7 @@ namespace Draberia.Vpn.Interop
 
     [Guid("D8614330-5088-4488-975D-F93F8459E34D")]
     [ComImport]
-    [TypeLibType(4288)]
+    [TypeLibType(TypeLibTypeFlags.FDual | TypeLibTypeFlags.FNonExtensible | TypeLibTypeFlags.FDispatchable)]
     public interface IMBVpnUpdateControllerEvents
     {
         [DispId(1)]
