@@ -151,9 +151,9 @@ namespace Draberia.Vpn.Interop
 
         #region _IMBVpnControllerEventsV9 Member
 
-        public void ReconnectScheduledCallback ( System.UInt64 timeInSeconds ) {
+        public void ReconnectScheduledCallback ( System.UInt64 tickCountScheduled ) {
             if (m_ReconnectScheduledCallbackDelegate != null)
-                m_ReconnectScheduledCallbackDelegate(timeInSeconds);
+                m_ReconnectScheduledCallbackDelegate(tickCountScheduled);
         }
         #endregion
 
@@ -278,14 +278,14 @@ namespace Draberia.Vpn.Interop
 
         #region _IMBVpnUpdateControllerEvents Member
 
-        public void ConfigurationChanged ( _DrasaVikUpdateConfigOptions changedType, System.Object changedValue ) {
+        public void ConfigurationChanged ( _DrasaVikUpdateConfigOptions option, System.Object value ) {
             if (m_ConfigurationChangedDelegate != null)
-                m_ConfigurationChangedDelegate(changedType, changedValue);
+                m_ConfigurationChangedDelegate(option, value);
         }
 
-        public void UpdateProgress ( _DrasaVikUpdatePackageType packageType, _DrasaVikUpdatePhase phase, System.Int32 status, System.Int32 downloaded, System.Int32 total ) {
+        public void UpdateProgress ( _DrasaVikUpdatePackageType updPkgType, _DrasaVikUpdatePhase phase, System.Int32 stage, System.Int32 stageCount, System.Int32 errorCode ) {
             if (m_UpdateProgressDelegate != null)
-                m_UpdateProgressDelegate(packageType, phase, status, downloaded, total);
+                m_UpdateProgressDelegate(updPkgType, phase, stage, stageCount, errorCode);
         }
 
         public void ControllerState ( _DrasaVikUpdateControllerState state ) {
@@ -293,19 +293,19 @@ namespace Draberia.Vpn.Interop
                 m_ControllerStateDelegate(state);
         }
 
-        public void UpdateAvailable ( _DrasaVikUpdatePackageType packageType, bool required, string version ) {
+        public void UpdateAvailable ( _DrasaVikUpdatePackageType updPkgType, bool pUpdateAvailable, string pNewVersion ) {
             if (m_UpdateAvailableDelegate != null)
-                m_UpdateAvailableDelegate(packageType, required, version);
+                m_UpdateAvailableDelegate(updPkgType, pUpdateAvailable, pNewVersion);
         }
 
-        public void UpdateDownloaded ( string signingKey, _DrasaVikUpdatePackageType packageType, string version, bool required ) {
+        public void UpdateDownloaded ( string pFilePath, _DrasaVikUpdatePackageType updPkgType, string pNewVersion, bool downloadSuccessful ) {
             if (m_UpdateDownloadedDelegate != null)
-                m_UpdateDownloadedDelegate(signingKey, packageType, version, required);
+                m_UpdateDownloadedDelegate(pFilePath, updPkgType, pNewVersion, downloadSuccessful);
         }
 
-        public void UpdateApplied ( string signingKey, _DrasaVikUpdatePackageType packageType, string version, bool rebootRequired ) {
+        public void UpdateApplied ( string pFilePath, _DrasaVikUpdatePackageType updPkgType, string pNewVersion, bool successful ) {
             if (m_UpdateAppliedDelegate != null)
-                m_UpdateAppliedDelegate(signingKey, packageType, version, rebootRequired);
+                m_UpdateAppliedDelegate(pFilePath, updPkgType, pNewVersion, successful);
         }
         #endregion
 

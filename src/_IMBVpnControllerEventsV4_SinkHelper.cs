@@ -9,16 +9,16 @@ public sealed class _IMBVpnControllerEventsV4_SinkHelper : _IMBVpnControllerEven
     public _IMBVpnControllerEventsV4_KillSwitchSettingChangedCallbackEventHandler m_KillSwitchSettingChangedCallbackDelegate;
     public int m_dwCookie;
 
-    public void AutoConnectChangedCallback(bool Connect)
+    public void AutoConnectChangedCallback(bool newVal)
     {
       if (m_AutoConnectChangedCallbackDelegate != null)
-        m_AutoConnectChangedCallbackDelegate(Connect);
+        m_AutoConnectChangedCallbackDelegate(newVal);
       return;
     }
-    public void KillSwitchSettingChangedCallback(bool Enable)
+    public void KillSwitchSettingChangedCallback(bool newVal)
     {
       if (m_KillSwitchSettingChangedCallbackDelegate != null)
-        m_KillSwitchSettingChangedCallbackDelegate(Enable);
+        m_KillSwitchSettingChangedCallbackDelegate(newVal);
       return;
     }
 

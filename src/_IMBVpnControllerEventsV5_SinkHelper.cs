@@ -9,10 +9,10 @@ public sealed class _IMBVpnControllerEventsV5_SinkHelper : _IMBVpnControllerEven
     public _IMBVpnControllerEventsV5_VPNConnectionRulesListChangedCallbackEventHandler m_VPNConnectionRulesListChangedCallbackDelegate;
     public int m_dwCookie;
 
-    public void VPNConnectionRulesListChangedCallback(string Version)
+    public void VPNConnectionRulesListChangedCallback(string pRulesJSON)
     {
       if (m_VPNConnectionRulesListChangedCallbackDelegate != null)
-        m_VPNConnectionRulesListChangedCallbackDelegate(Version);
+        m_VPNConnectionRulesListChangedCallbackDelegate(pRulesJSON);
       return;
     }
 

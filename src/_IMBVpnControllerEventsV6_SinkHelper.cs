@@ -8,10 +8,10 @@ public sealed class _IMBVpnControllerEventsV6_SinkHelper : _IMBVpnControllerEven
     public _IMBVpnControllerEventsV6_VPNSelectedServerRegionChangedCallbackV2EventHandler m_VPNSelectedServerRegionChangedCallbackV2Delegate;
     public int m_dwCookie;
 
-    public void VPNSelectedServerRegionChangedCallbackV2(_DrasaVikConnectionMode connection_mode, string selected_server_region, string selected_server_country)
+    public void VPNSelectedServerRegionChangedCallbackV2(_DrasaVikConnectionMode connectionMode, string pRegionID, string pEntryRegionID)
     {
       if (m_VPNSelectedServerRegionChangedCallbackV2Delegate != null)
-        m_VPNSelectedServerRegionChangedCallbackV2Delegate(connection_mode, selected_server_region, selected_server_country);
+        m_VPNSelectedServerRegionChangedCallbackV2Delegate(connectionMode, pRegionID, pEntryRegionID);
       return;
     }
 

@@ -8,10 +8,10 @@ public sealed class _IMBVpnControllerEventsV7_SinkHelper : _IMBVpnControllerEven
     public _IMBVpnControllerEventsV7_VPNDriverTypeChangedCallbackEventHandler m_VPNDriverTypeChangedCallbackDelegate;
     public int m_dwCookie;
 
-    public void VPNDriverTypeChangedCallback(_DrasaVikDriverType driver_type)
+    public void VPNDriverTypeChangedCallback(_DrasaVikDriverType driverType)
     {
       if (m_VPNDriverTypeChangedCallbackDelegate != null)
-        m_VPNDriverTypeChangedCallbackDelegate(driver_type);
+        m_VPNDriverTypeChangedCallbackDelegate(driverType);
       return;
     }
 

@@ -9,10 +9,10 @@ public sealed class _IMBVpnControllerEventsV8_SinkHelper : _IMBVpnControllerEven
     public _IMBVpnControllerEventsV8_AutoConnectNotificationCallbackEventHandler m_AutoConnectNotificationCallbackDelegate;
     public int m_dwCookie;
 
-    public void AutoConnectInsecureNetworksSettingsChangedCallback(bool Enabled)
+    public void AutoConnectInsecureNetworksSettingsChangedCallback(bool newVal)
     {
       if (m_AutoConnectInsecureNetworksSettingsChangedCallbackDelegate != null)
-        m_AutoConnectInsecureNetworksSettingsChangedCallbackDelegate(Enabled);
+        m_AutoConnectInsecureNetworksSettingsChangedCallbackDelegate(newVal);
       return;
     }
     public void AutoConnectNotificationCallback(_DrasaVikAutoConnectReason reason)

@@ -25,11 +25,11 @@ namespace Draberia.Vpn.Interop
 			}
 		}
 
-		public void VPNSelectedServerRegionChangedCallback(string regionId, string regionName, string countryCode, double latitude, double longitude)
+		public void VPNSelectedServerRegionChangedCallback(string pID, string pCountry, string pCity, double pServerRegionLongitude, double pServerRegionLatitude)
 		{
 			if (m_VPNSelectedServerRegionChangedCallbackDelegate != null)
 			{
-				m_VPNSelectedServerRegionChangedCallbackDelegate(regionId, regionName, countryCode, latitude, longitude);
+				m_VPNSelectedServerRegionChangedCallbackDelegate(pID, pCountry, pCity, pServerRegionLongitude, pServerRegionLatitude);
 			}
 		}
 
