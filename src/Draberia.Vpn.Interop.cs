@@ -16,11 +16,11 @@ namespace Draberia.Vpn.Interop
         private void Init() {
             System.Runtime.InteropServices.ComTypes.IConnectionPoint pCP;
             pCP = null;
-            System.Guid g = new System.Guid(new Byte[] {
+            System.Guid eventsGuid = new System.Guid(new Byte[] {
                                             94, 59, 14, 221, 226, 36, 41, 69, 156, 26, 24, 169, 72,
                                             212, 85, 162});
-                ((System.Runtime.InteropServices.ComTypes.IConnectionPointContainer)(m_wkConnectionPointContainer.Target)).FindConnectionPoint(ref g, out pCP);
-            m_ConnectionPoint = (System.Runtime.InteropServices.ComTypes.IConnectionPoint)pCP;
+                ((System.Runtime.InteropServices.ComTypes.IConnectionPointContainer)(m_wkConnectionPointContainer.Target)).FindConnectionPoint(ref eventsGuid, out pCP);
+            m_ConnectionPoint = pCP;
             m_aEventSinkHelpers = new ArrayList();
         }
 
@@ -127,8 +127,8 @@ namespace Draberia.Vpn.Interop
             }
         }
 
-        public _IMBVpnControllerEventsV8_EventProvider ( System.Object obj ) {
-            m_wkConnectionPointContainer = new System.WeakReference((System.Runtime.InteropServices.ComTypes.IConnectionPointContainer)obj);
+        public _IMBVpnControllerEventsV8_EventProvider ( System.Object container ) {
+            m_wkConnectionPointContainer = new System.WeakReference((System.Runtime.InteropServices.ComTypes.IConnectionPointContainer)container);
         }
 
         public void Dispose ( ) {
@@ -177,11 +177,11 @@ namespace Draberia.Vpn.Interop
         private void Init() {
             System.Runtime.InteropServices.ComTypes.IConnectionPoint pCP;
             pCP = null;
-            System.Guid g = new System.Guid(new Byte[] {
+            System.Guid eventsGuid = new System.Guid(new Byte[] {
                                             46, 59, 237, 127, 129, 207, 113, 72, 156, 41, 243, 227, 183,
                                             226, 253, 176});
-                ((System.Runtime.InteropServices.ComTypes.IConnectionPointContainer)(m_wkConnectionPointContainer.Target)).FindConnectionPoint(ref g, out pCP);
-            m_ConnectionPoint = (System.Runtime.InteropServices.ComTypes.IConnectionPoint)pCP;
+                ((System.Runtime.InteropServices.ComTypes.IConnectionPointContainer)(m_wkConnectionPointContainer.Target)).FindConnectionPoint(ref eventsGuid, out pCP);
+            m_ConnectionPoint = pCP;
             m_aEventSinkHelpers = new ArrayList();
         }
 
@@ -244,8 +244,8 @@ namespace Draberia.Vpn.Interop
             }
         }
 
-        public _IMBVpnControllerEventsV9_EventProvider ( System.Object obj ) {
-            m_wkConnectionPointContainer = new System.WeakReference((System.Runtime.InteropServices.ComTypes.IConnectionPointContainer)obj);
+        public _IMBVpnControllerEventsV9_EventProvider ( System.Object container ) {
+            m_wkConnectionPointContainer = new System.WeakReference((System.Runtime.InteropServices.ComTypes.IConnectionPointContainer)container);
         }
 
         public void Dispose ( ) {
@@ -334,11 +334,11 @@ namespace Draberia.Vpn.Interop
         private void Init() {
             System.Runtime.InteropServices.ComTypes.IConnectionPoint pCP;
             pCP = null;
-            System.Guid g = new System.Guid(new Byte[] {
+            System.Guid eventsGuid = new System.Guid(new Byte[] {
                                             255, 253, 92, 167, 154, 124, 138, 72, 149, 240, 181, 141, 57,
                                             77, 206, 188});
-                ((System.Runtime.InteropServices.ComTypes.IConnectionPointContainer)(m_wkConnectionPointContainer.Target)).FindConnectionPoint(ref g, out pCP);
-            m_ConnectionPoint = (System.Runtime.InteropServices.ComTypes.IConnectionPoint)pCP;
+                ((System.Runtime.InteropServices.ComTypes.IConnectionPointContainer)(m_wkConnectionPointContainer.Target)).FindConnectionPoint(ref eventsGuid, out pCP);
+            m_ConnectionPoint = pCP;
             m_aEventSinkHelpers = new ArrayList();
         }
 
@@ -609,8 +609,8 @@ namespace Draberia.Vpn.Interop
             }
         }
 
-        public _IMBVpnUpdateControllerEvents_EventProvider ( System.Object obj ) {
-            m_wkConnectionPointContainer = new System.WeakReference((System.Runtime.InteropServices.ComTypes.IConnectionPointContainer)obj);
+        public _IMBVpnUpdateControllerEvents_EventProvider ( System.Object container ) {
+            m_wkConnectionPointContainer = new System.WeakReference((System.Runtime.InteropServices.ComTypes.IConnectionPointContainer)container);
         }
 
         public void Dispose ( ) {

@@ -45,24 +45,24 @@ namespace Draberia.Vpn.Interop
 		{
 			checked
 			{
-				bool flag = default(bool);
+				bool lockTaken = default(bool);
 				try
 				{
-					Monitor.Enter(this, ref flag);
+					Monitor.Enter(this, ref lockTaken);
 					if (m_ConnectionPoint == null)
 					{
 						Init();
 					}
-					_IMBVpnControllerEventsV2_SinkHelper obj = new _IMBVpnControllerEventsV2_SinkHelper();
+					_IMBVpnControllerEventsV2_SinkHelper sinkHelper = new _IMBVpnControllerEventsV2_SinkHelper();
 					int pdwCookie = default(int);
-					m_ConnectionPoint.Advise(obj, out pdwCookie);
-					obj.m_dwCookie = pdwCookie;
-					obj.m_SystemIPAddressChangedCallbackDelegate = handler;
-					m_aEventSinkHelpers.Add(obj);
+					m_ConnectionPoint.Advise(sinkHelper, out pdwCookie);
+					sinkHelper.m_dwCookie = pdwCookie;
+					sinkHelper.m_SystemIPAddressChangedCallbackDelegate = handler;
+					m_aEventSinkHelpers.Add(sinkHelper);
 				}
 				finally
 				{
-					if (flag)
+					if (lockTaken)
 					{
 						Monitor.Exit(this);
 					}
@@ -74,22 +74,22 @@ namespace Draberia.Vpn.Interop
 		{
 			checked
 			{
-				bool flag = default(bool);
+				bool lockTaken = default(bool);
 				try
 				{
-					Monitor.Enter(this, ref flag);
+					Monitor.Enter(this, ref lockTaken);
 					if (m_aEventSinkHelpers != null)
 					{
 						int count = m_aEventSinkHelpers.Count;
-						int num = 0;
+						int index = 0;
 						if (0 < count)
 						{
 							while (true)
 							{
-								_IMBVpnControllerEventsV2_SinkHelper sinkHelper = (_IMBVpnControllerEventsV2_SinkHelper)m_aEventSinkHelpers[num];
+								_IMBVpnControllerEventsV2_SinkHelper sinkHelper = (_IMBVpnControllerEventsV2_SinkHelper)m_aEventSinkHelpers[index];
 								if (sinkHelper.m_SystemIPAddressChangedCallbackDelegate != null && sinkHelper.m_SystemIPAddressChangedCallbackDelegate.Equals(handler))
 								{
-									m_aEventSinkHelpers.RemoveAt(num);
+									m_aEventSinkHelpers.RemoveAt(index);
 									m_ConnectionPoint.Unadvise(sinkHelper.m_dwCookie);
 									if (count <= 1)
 									{
@@ -99,8 +99,8 @@ namespace Draberia.Vpn.Interop
 									}
 									break;
 								}
-								num++;
-								if (num >= count)
+								index++;
+								if (index >= count)
 								{
 									break;
 								}
@@ -110,7 +110,7 @@ namespace Draberia.Vpn.Interop
 				}
 				finally
 				{
-					if (flag)
+					if (lockTaken)
 					{
 						Monitor.Exit(this);
 					}

@@ -13,10 +13,9 @@ internal sealed partial class _IMBVpnControllerEventsV3_EventProvider : _IMBVpnC
     void Init()
     {
       IConnectionPoint pConnectionPoint = null;
-      Guid tmp;
-      tmp = new Guid(new byte[] {(byte)0xE3, (byte)0x28, (byte)0xC8, (byte)0xCD, (byte)0xD6, (byte)0x51, (byte)0x9B, (byte)0x4A, (byte)0xA5, (byte)0x53, (byte)0x7D, (byte)0x52, (byte)0xE4, (byte)0x48, (byte)0x48, (byte)0xEB});
-      ((IConnectionPointContainer)m_wkConnectionPointContainer.Target).FindConnectionPoint(ref tmp, out pConnectionPoint);
-      m_ConnectionPoint = (IConnectionPoint)pConnectionPoint;
+      Guid eventsGuid = new Guid(new byte[] {0xE3, 0x28, 0xC8, 0xCD, 0xD6, 0x51, 0x9B, 0x4A, 0xA5, 0x53, 0x7D, 0x52, 0xE4, 0x48, 0x48, 0xEB});
+      ((IConnectionPointContainer)m_wkConnectionPointContainer.Target).FindConnectionPoint(ref eventsGuid, out pConnectionPoint);
+      m_ConnectionPoint = pConnectionPoint;
       m_aEventSinkHelpers = new ArrayList();
     }
 

@@ -13,10 +13,9 @@ internal sealed partial class _IMBVpnControllerEventsV4_EventProvider : _IMBVpnC
     void Init()
     {
       IConnectionPoint pConnectionPoint = null;
-      Guid tmp;
-      tmp = new Guid(new byte[] {(byte)0x13, (byte)0x03, (byte)0xD2, (byte)0xEC, (byte)0x7B, (byte)0x8A, (byte)0x9F, (byte)0x4B, (byte)0xA7, (byte)0xF7, (byte)0xDC, (byte)0x03, (byte)0x76, (byte)0x92, (byte)0x6A, (byte)0xB6});
-      ((IConnectionPointContainer)m_wkConnectionPointContainer.Target).FindConnectionPoint(ref tmp, out pConnectionPoint);
-      m_ConnectionPoint = (IConnectionPoint)pConnectionPoint;
+      Guid eventsGuid = new Guid(new byte[] {0x13, 0x03, 0xD2, 0xEC, 0x7B, 0x8A, 0x9F, 0x4B, 0xA7, 0xF7, 0xDC, 0x03, 0x76, 0x92, 0x6A, 0xB6});
+      ((IConnectionPointContainer)m_wkConnectionPointContainer.Target).FindConnectionPoint(ref eventsGuid, out pConnectionPoint);
+      m_ConnectionPoint = pConnectionPoint;
       m_aEventSinkHelpers = new ArrayList();
     }
 

@@ -13,10 +13,9 @@ internal sealed partial class _IMBVpnControllerEventsV5_EventProvider : _IMBVpnC
     void Init()
     {
       IConnectionPoint pConnectionPoint = null;
-      Guid tmp;
-      tmp = new Guid(new byte[] {(byte)0x97, (byte)0xA4, (byte)0xAE, (byte)0x65, (byte)0x67, (byte)0x93, (byte)0x21, (byte)0x42, (byte)0xBC, (byte)0xC9, (byte)0x5D, (byte)0x75, (byte)0x82, (byte)0x85, (byte)0x15, (byte)0x72});
-      ((IConnectionPointContainer)m_wkConnectionPointContainer.Target).FindConnectionPoint(ref tmp, out pConnectionPoint);
-      m_ConnectionPoint = (IConnectionPoint)pConnectionPoint;
+      Guid eventsGuid = new Guid(new byte[] {0x97, 0xA4, 0xAE, 0x65, 0x67, 0x93, 0x21, 0x42, 0xBC, 0xC9, 0x5D, 0x75, 0x82, 0x85, 0x15, 0x72});
+      ((IConnectionPointContainer)m_wkConnectionPointContainer.Target).FindConnectionPoint(ref eventsGuid, out pConnectionPoint);
+      m_ConnectionPoint = pConnectionPoint;
       m_aEventSinkHelpers = new ArrayList();
     }
 

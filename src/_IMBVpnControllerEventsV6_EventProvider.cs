@@ -13,10 +13,9 @@ internal sealed partial class _IMBVpnControllerEventsV6_EventProvider : _IMBVpnC
     void Init()
     {
       IConnectionPoint pConnectionPoint = null;
-      Guid tmp;
-      tmp = new Guid(new byte[] {(byte)0xDA, (byte)0x1C, (byte)0x40, (byte)0x3B, (byte)0x97, (byte)0xBD, (byte)0xED, (byte)0x48, (byte)0xBA, (byte)0x3A, (byte)0x01, (byte)0x4C, (byte)0xD5, (byte)0x95, (byte)0xEF, (byte)0x36});
-      ((IConnectionPointContainer)m_wkConnectionPointContainer.Target).FindConnectionPoint(ref tmp, out pConnectionPoint);
-      m_ConnectionPoint = (IConnectionPoint)pConnectionPoint;
+      Guid eventsGuid = new Guid(new byte[] {0xDA, 0x1C, 0x40, 0x3B, 0x97, 0xBD, 0xED, 0x48, 0xBA, 0x3A, 0x01, 0x4C, 0xD5, 0x95, 0xEF, 0x36});
+      ((IConnectionPointContainer)m_wkConnectionPointContainer.Target).FindConnectionPoint(ref eventsGuid, out pConnectionPoint);
+      m_ConnectionPoint = pConnectionPoint;
       m_aEventSinkHelpers = new ArrayList();
     }
 

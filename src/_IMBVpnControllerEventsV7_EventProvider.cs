@@ -13,10 +13,9 @@ internal sealed partial class _IMBVpnControllerEventsV7_EventProvider : _IMBVpnC
     void Init()
     {
       IConnectionPoint pConnectionPoint = null;
-      Guid tmp;
-      tmp = new Guid(new byte[] {(byte)0xC6, (byte)0x5A, (byte)0xCF, (byte)0x94, (byte)0x08, (byte)0xBF, (byte)0xC1, (byte)0x45, (byte)0xB6, (byte)0xB6, (byte)0x2E, (byte)0x79, (byte)0x5C, (byte)0x2B, (byte)0x03, (byte)0x2D});
-      ((IConnectionPointContainer)m_wkConnectionPointContainer.Target).FindConnectionPoint(ref tmp, out pConnectionPoint);
-      m_ConnectionPoint = (IConnectionPoint)pConnectionPoint;
+      Guid eventsGuid = new Guid(new byte[] {0xC6, 0x5A, 0xCF, 0x94, 0x08, 0xBF, 0xC1, 0x45, 0xB6, 0xB6, 0x2E, 0x79, 0x5C, 0x2B, 0x03, 0x2D});
+      ((IConnectionPointContainer)m_wkConnectionPointContainer.Target).FindConnectionPoint(ref eventsGuid, out pConnectionPoint);
+      m_ConnectionPoint = pConnectionPoint;
       m_aEventSinkHelpers = new ArrayList();
     }
 

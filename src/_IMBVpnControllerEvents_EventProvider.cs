@@ -45,24 +45,24 @@ namespace Draberia.Vpn.Interop
 		{
 			checked
 			{
-				bool flag = default(bool);
+				bool lockTaken = default(bool);
 				try
 				{
-					Monitor.Enter(this, ref flag);
+					Monitor.Enter(this, ref lockTaken);
 					if (m_ConnectionPoint == null)
 					{
 						Init();
 					}
-					_IMBVpnControllerEvents_SinkHelper obj = new _IMBVpnControllerEvents_SinkHelper();
+					_IMBVpnControllerEvents_SinkHelper sinkHelper = new _IMBVpnControllerEvents_SinkHelper();
 					int pdwCookie = default(int);
-					m_ConnectionPoint.Advise(obj, out pdwCookie);
-					obj.m_dwCookie = pdwCookie;
-					obj.m_VPNConnectionStateChangedCallbackDelegate = handler;
-					m_aEventSinkHelpers.Add(obj);
+					m_ConnectionPoint.Advise(sinkHelper, out pdwCookie);
+					sinkHelper.m_dwCookie = pdwCookie;
+					sinkHelper.m_VPNConnectionStateChangedCallbackDelegate = handler;
+					m_aEventSinkHelpers.Add(sinkHelper);
 				}
 				finally
 				{
-					if (flag)
+					if (lockTaken)
 					{
 						Monitor.Exit(this);
 					}
@@ -74,22 +74,22 @@ namespace Draberia.Vpn.Interop
 		{
 			checked
 			{
-				bool flag = default(bool);
+				bool lockTaken = default(bool);
 				try
 				{
-					Monitor.Enter(this, ref flag);
+					Monitor.Enter(this, ref lockTaken);
 					if (m_aEventSinkHelpers != null)
 					{
 						int count = m_aEventSinkHelpers.Count;
-						int num = 0;
+						int index = 0;
 						if (0 < count)
 						{
 							while (true)
 							{
-								_IMBVpnControllerEvents_SinkHelper sinkHelper = (_IMBVpnControllerEvents_SinkHelper)m_aEventSinkHelpers[num];
+								_IMBVpnControllerEvents_SinkHelper sinkHelper = (_IMBVpnControllerEvents_SinkHelper)m_aEventSinkHelpers[index];
 								if (sinkHelper.m_VPNConnectionStateChangedCallbackDelegate != null && sinkHelper.m_VPNConnectionStateChangedCallbackDelegate.Equals(handler))
 								{
-									m_aEventSinkHelpers.RemoveAt(num);
+									m_aEventSinkHelpers.RemoveAt(index);
 									m_ConnectionPoint.Unadvise(sinkHelper.m_dwCookie);
 									if (count <= 1)
 									{
@@ -99,8 +99,8 @@ namespace Draberia.Vpn.Interop
 									}
 									break;
 								}
-								num++;
-								if (num >= count)
+								index++;
+								if (index >= count)
 								{
 									break;
 								}
@@ -110,7 +110,7 @@ namespace Draberia.Vpn.Interop
 				}
 				finally
 				{
-					if (flag)
+					if (lockTaken)
 					{
 						Monitor.Exit(this);
 					}
@@ -122,24 +122,24 @@ namespace Draberia.Vpn.Interop
 		{
 			checked
 			{
-				bool flag = default(bool);
+				bool lockTaken = default(bool);
 				try
 				{
-					Monitor.Enter(this, ref flag);
+					Monitor.Enter(this, ref lockTaken);
 					if (m_ConnectionPoint == null)
 					{
 						Init();
 					}
-					_IMBVpnControllerEvents_SinkHelper obj = new _IMBVpnControllerEvents_SinkHelper();
+					_IMBVpnControllerEvents_SinkHelper sinkHelper = new _IMBVpnControllerEvents_SinkHelper();
 					int pdwCookie = default(int);
-					m_ConnectionPoint.Advise(obj, out pdwCookie);
-					obj.m_dwCookie = pdwCookie;
-					obj.m_VPNSelectedServerRegionChangedCallbackDelegate = handler;
-					m_aEventSinkHelpers.Add(obj);
+					m_ConnectionPoint.Advise(sinkHelper, out pdwCookie);
+					sinkHelper.m_dwCookie = pdwCookie;
+					sinkHelper.m_VPNSelectedServerRegionChangedCallbackDelegate = handler;
+					m_aEventSinkHelpers.Add(sinkHelper);
 				}
 				finally
 				{
-					if (flag)
+					if (lockTaken)
 					{
 						Monitor.Exit(this);
 					}
@@ -151,22 +151,22 @@ namespace Draberia.Vpn.Interop
 		{
 			checked
 			{
-				bool flag = default(bool);
+				bool lockTaken = default(bool);
 				try
 				{
-					Monitor.Enter(this, ref flag);
+					Monitor.Enter(this, ref lockTaken);
 					if (m_aEventSinkHelpers != null)
 					{
 						int count = m_aEventSinkHelpers.Count;
-						int num = 0;
+						int index = 0;
 						if (0 < count)
 						{
 							while (true)
 							{
-								_IMBVpnControllerEvents_SinkHelper sinkHelper = (_IMBVpnControllerEvents_SinkHelper)m_aEventSinkHelpers[num];
+								_IMBVpnControllerEvents_SinkHelper sinkHelper = (_IMBVpnControllerEvents_SinkHelper)m_aEventSinkHelpers[index];
 								if (sinkHelper.m_VPNSelectedServerRegionChangedCallbackDelegate != null && sinkHelper.m_VPNSelectedServerRegionChangedCallbackDelegate.Equals(handler))
 								{
-									m_aEventSinkHelpers.RemoveAt(num);
+									m_aEventSinkHelpers.RemoveAt(index);
 									m_ConnectionPoint.Unadvise(sinkHelper.m_dwCookie);
 									if (count <= 1)
 									{
@@ -176,8 +176,8 @@ namespace Draberia.Vpn.Interop
 									}
 									break;
 								}
-								num++;
-								if (num >= count)
+								index++;
+								if (index >= count)
 								{
 									break;
 								}
@@ -187,7 +187,7 @@ namespace Draberia.Vpn.Interop
 				}
 				finally
 				{
-					if (flag)
+					if (lockTaken)
 					{
 						Monitor.Exit(this);
 					}
@@ -199,24 +199,24 @@ namespace Draberia.Vpn.Interop
 		{
 			checked
 			{
-				bool flag = default(bool);
+				bool lockTaken = default(bool);
 				try
 				{
-					Monitor.Enter(this, ref flag);
+					Monitor.Enter(this, ref lockTaken);
 					if (m_ConnectionPoint == null)
 					{
 						Init();
 					}
-					_IMBVpnControllerEvents_SinkHelper obj = new _IMBVpnControllerEvents_SinkHelper();
+					_IMBVpnControllerEvents_SinkHelper sinkHelper = new _IMBVpnControllerEvents_SinkHelper();
 					int pdwCookie = default(int);
-					m_ConnectionPoint.Advise(obj, out pdwCookie);
-					obj.m_dwCookie = pdwCookie;
-					obj.m_VPNServerRegionListChangedCallbackDelegate = handler;
-					m_aEventSinkHelpers.Add(obj);
+					m_ConnectionPoint.Advise(sinkHelper, out pdwCookie);
+					sinkHelper.m_dwCookie = pdwCookie;
+					sinkHelper.m_VPNServerRegionListChangedCallbackDelegate = handler;
+					m_aEventSinkHelpers.Add(sinkHelper);
 				}
 				finally
 				{
-					if (flag)
+					if (lockTaken)
 					{
 						Monitor.Exit(this);
 					}
@@ -228,22 +228,22 @@ namespace Draberia.Vpn.Interop
 		{
 			checked
 			{
-				bool flag = default(bool);
+				bool lockTaken = default(bool);
 				try
 				{
-					Monitor.Enter(this, ref flag);
+					Monitor.Enter(this, ref lockTaken);
 					if (m_aEventSinkHelpers != null)
 					{
 						int count = m_aEventSinkHelpers.Count;
-						int num = 0;
+						int index = 0;
 						if (0 < count)
 						{
 							while (true)
 							{
-								_IMBVpnControllerEvents_SinkHelper sinkHelper = (_IMBVpnControllerEvents_SinkHelper)m_aEventSinkHelpers[num];
+								_IMBVpnControllerEvents_SinkHelper sinkHelper = (_IMBVpnControllerEvents_SinkHelper)m_aEventSinkHelpers[index];
 								if (sinkHelper.m_VPNServerRegionListChangedCallbackDelegate != null && sinkHelper.m_VPNServerRegionListChangedCallbackDelegate.Equals(handler))
 								{
-									m_aEventSinkHelpers.RemoveAt(num);
+									m_aEventSinkHelpers.RemoveAt(index);
 									m_ConnectionPoint.Unadvise(sinkHelper.m_dwCookie);
 									if (count <= 1)
 									{
@@ -253,8 +253,8 @@ namespace Draberia.Vpn.Interop
 									}
 									break;
 								}
-								num++;
-								if (num >= count)
+								index++;
+								if (index >= count)
 								{
 									break;
 								}
@@ -264,7 +264,7 @@ namespace Draberia.Vpn.Interop
 				}
 				finally
 				{
-					if (flag)
+					if (lockTaken)
 					{
 						Monitor.Exit(this);
 					}
@@ -276,24 +276,24 @@ namespace Draberia.Vpn.Interop
 		{
 			checked
 			{
-				bool flag = default(bool);
+				bool lockTaken = default(bool);
 				try
 				{
-					Monitor.Enter(this, ref flag);
+					Monitor.Enter(this, ref lockTaken);
 					if (m_ConnectionPoint == null)
 					{
 						Init();
 					}
-					_IMBVpnControllerEvents_SinkHelper obj = new _IMBVpnControllerEvents_SinkHelper();
+					_IMBVpnControllerEvents_SinkHelper sinkHelper = new _IMBVpnControllerEvents_SinkHelper();
 					int pdwCookie = default(int);
-					m_ConnectionPoint.Advise(obj, out pdwCookie);
-					obj.m_dwCookie = pdwCookie;
-					obj.m_AllowLocalTrafficSettingChangedCallbackDelegate = handler;
-					m_aEventSinkHelpers.Add(obj);
+					m_ConnectionPoint.Advise(sinkHelper, out pdwCookie);
+					sinkHelper.m_dwCookie = pdwCookie;
+					sinkHelper.m_AllowLocalTrafficSettingChangedCallbackDelegate = handler;
+					m_aEventSinkHelpers.Add(sinkHelper);
 				}
 				finally
 				{
-					if (flag)
+					if (lockTaken)
 					{
 						Monitor.Exit(this);
 					}
@@ -305,22 +305,22 @@ namespace Draberia.Vpn.Interop
 		{
 			checked
 			{
-				bool flag = default(bool);
+				bool lockTaken = default(bool);
 				try
 				{
-					Monitor.Enter(this, ref flag);
+					Monitor.Enter(this, ref lockTaken);
 					if (m_aEventSinkHelpers != null)
 					{
 						int count = m_aEventSinkHelpers.Count;
-						int num = 0;
+						int index = 0;
 						if (0 < count)
 						{
 							while (true)
 							{
-								_IMBVpnControllerEvents_SinkHelper sinkHelper = (_IMBVpnControllerEvents_SinkHelper)m_aEventSinkHelpers[num];
+								_IMBVpnControllerEvents_SinkHelper sinkHelper = (_IMBVpnControllerEvents_SinkHelper)m_aEventSinkHelpers[index];
 								if (sinkHelper.m_AllowLocalTrafficSettingChangedCallbackDelegate != null && sinkHelper.m_AllowLocalTrafficSettingChangedCallbackDelegate.Equals(handler))
 								{
-									m_aEventSinkHelpers.RemoveAt(num);
+									m_aEventSinkHelpers.RemoveAt(index);
 									m_ConnectionPoint.Unadvise(sinkHelper.m_dwCookie);
 									if (count <= 1)
 									{
@@ -330,8 +330,8 @@ namespace Draberia.Vpn.Interop
 									}
 									break;
 								}
-								num++;
-								if (num >= count)
+								index++;
+								if (index >= count)
 								{
 									break;
 								}
@@ -341,7 +341,7 @@ namespace Draberia.Vpn.Interop
 				}
 				finally
 				{
-					if (flag)
+					if (lockTaken)
 					{
 						Monitor.Exit(this);
 					}
@@ -353,24 +353,24 @@ namespace Draberia.Vpn.Interop
 		{
 			checked
 			{
-				bool flag = default(bool);
+				bool lockTaken = default(bool);
 				try
 				{
-					Monitor.Enter(this, ref flag);
+					Monitor.Enter(this, ref lockTaken);
 					if (m_ConnectionPoint == null)
 					{
 						Init();
 					}
-					_IMBVpnControllerEvents_SinkHelper obj = new _IMBVpnControllerEvents_SinkHelper();
+					_IMBVpnControllerEvents_SinkHelper sinkHelper = new _IMBVpnControllerEvents_SinkHelper();
 					int pdwCookie = default(int);
-					m_ConnectionPoint.Advise(obj, out pdwCookie);
-					obj.m_dwCookie = pdwCookie;
-					obj.m_AllowIpv6SettingChangedCallbackDelegate = handler;
-					m_aEventSinkHelpers.Add(obj);
+					m_ConnectionPoint.Advise(sinkHelper, out pdwCookie);
+					sinkHelper.m_dwCookie = pdwCookie;
+					sinkHelper.m_AllowIpv6SettingChangedCallbackDelegate = handler;
+					m_aEventSinkHelpers.Add(sinkHelper);
 				}
 				finally
 				{
-					if (flag)
+					if (lockTaken)
 					{
 						Monitor.Exit(this);
 					}
@@ -382,22 +382,22 @@ namespace Draberia.Vpn.Interop
 		{
 			checked
 			{
-				bool flag = default(bool);
+				bool lockTaken = default(bool);
 				try
 				{
-					Monitor.Enter(this, ref flag);
+					Monitor.Enter(this, ref lockTaken);
 					if (m_aEventSinkHelpers != null)
 					{
 						int count = m_aEventSinkHelpers.Count;
-						int num = 0;
+						int index = 0;
 						if (0 < count)
 						{
 							while (true)
 							{
-								_IMBVpnControllerEvents_SinkHelper sinkHelper = (_IMBVpnControllerEvents_SinkHelper)m_aEventSinkHelpers[num];
+								_IMBVpnControllerEvents_SinkHelper sinkHelper = (_IMBVpnControllerEvents_SinkHelper)m_aEventSinkHelpers[index];
 								if (sinkHelper.m_AllowIpv6SettingChangedCallbackDelegate != null && sinkHelper.m_AllowIpv6SettingChangedCallbackDelegate.Equals(handler))
 								{
-									m_aEventSinkHelpers.RemoveAt(num);
+									m_aEventSinkHelpers.RemoveAt(index);
 									m_ConnectionPoint.Unadvise(sinkHelper.m_dwCookie);
 									if (count <= 1)
 									{
@@ -407,8 +407,8 @@ namespace Draberia.Vpn.Interop
 									}
 									break;
 								}
-								num++;
-								if (num >= count)
+								index++;
+								if (index >= count)
 								{
 									break;
 								}
@@ -418,7 +418,7 @@ namespace Draberia.Vpn.Interop
 				}
 				finally
 				{
-					if (flag)
+					if (lockTaken)
 					{
 						Monitor.Exit(this);
 					}

@@ -45,24 +45,24 @@ namespace Draberia.Vpn.Interop
 		{
 			checked
 			{
-				bool flag = default(bool);
+				bool lockTaken = default(bool);
 				try
 				{
-					Monitor.Enter(this, ref flag);
+					Monitor.Enter(this, ref lockTaken);
 					if (m_ConnectionPoint == null)
 					{
 						Init();
 					}
-					_IMBVpnLicenseControllerEvents_SinkHelper obj = new _IMBVpnLicenseControllerEvents_SinkHelper();
+					_IMBVpnLicenseControllerEvents_SinkHelper sinkHelper = new _IMBVpnLicenseControllerEvents_SinkHelper();
 					int pdwCookie = default(int);
-					m_ConnectionPoint.Advise(obj, out pdwCookie);
-					obj.m_dwCookie = pdwCookie;
-					obj.m_LicenseStateChangedDelegate = handler;
-					m_aEventSinkHelpers.Add(obj);
+					m_ConnectionPoint.Advise(sinkHelper, out pdwCookie);
+					sinkHelper.m_dwCookie = pdwCookie;
+					sinkHelper.m_LicenseStateChangedDelegate = handler;
+					m_aEventSinkHelpers.Add(sinkHelper);
 				}
 				finally
 				{
-					if (flag)
+					if (lockTaken)
 					{
 						Monitor.Exit(this);
 					}
@@ -74,22 +74,22 @@ namespace Draberia.Vpn.Interop
 		{
 			checked
 			{
-				bool flag = default(bool);
+				bool lockTaken = default(bool);
 				try
 				{
-					Monitor.Enter(this, ref flag);
+					Monitor.Enter(this, ref lockTaken);
 					if (m_aEventSinkHelpers != null)
 					{
 						int count = m_aEventSinkHelpers.Count;
-						int num = 0;
+						int index = 0;
 						if (0 < count)
 						{
 							while (true)
 							{
-								_IMBVpnLicenseControllerEvents_SinkHelper sinkHelper = (_IMBVpnLicenseControllerEvents_SinkHelper)m_aEventSinkHelpers[num];
+								_IMBVpnLicenseControllerEvents_SinkHelper sinkHelper = (_IMBVpnLicenseControllerEvents_SinkHelper)m_aEventSinkHelpers[index];
 								if (sinkHelper.m_LicenseStateChangedDelegate != null && sinkHelper.m_LicenseStateChangedDelegate.Equals(handler))
 								{
-									m_aEventSinkHelpers.RemoveAt(num);
+									m_aEventSinkHelpers.RemoveAt(index);
 									m_ConnectionPoint.Unadvise(sinkHelper.m_dwCookie);
 									if (count <= 1)
 									{
@@ -99,8 +99,8 @@ namespace Draberia.Vpn.Interop
 									}
 									break;
 								}
-								num++;
-								if (num >= count)
+								index++;
+								if (index >= count)
 								{
 									break;
 								}
@@ -110,7 +110,7 @@ namespace Draberia.Vpn.Interop
 				}
 				finally
 				{
-					if (flag)
+					if (lockTaken)
 					{
 						Monitor.Exit(this);
 					}
@@ -122,24 +122,24 @@ namespace Draberia.Vpn.Interop
 		{
 			checked
 			{
-				bool flag = default(bool);
+				bool lockTaken = default(bool);
 				try
 				{
-					Monitor.Enter(this, ref flag);
+					Monitor.Enter(this, ref lockTaken);
 					if (m_ConnectionPoint == null)
 					{
 						Init();
 					}
-					_IMBVpnLicenseControllerEvents_SinkHelper obj = new _IMBVpnLicenseControllerEvents_SinkHelper();
+					_IMBVpnLicenseControllerEvents_SinkHelper sinkHelper = new _IMBVpnLicenseControllerEvents_SinkHelper();
 					int pdwCookie = default(int);
-					m_ConnectionPoint.Advise(obj, out pdwCookie);
-					obj.m_dwCookie = pdwCookie;
-					obj.m_LicenseConfigChangedDelegate = handler;
-					m_aEventSinkHelpers.Add(obj);
+					m_ConnectionPoint.Advise(sinkHelper, out pdwCookie);
+					sinkHelper.m_dwCookie = pdwCookie;
+					sinkHelper.m_LicenseConfigChangedDelegate = handler;
+					m_aEventSinkHelpers.Add(sinkHelper);
 				}
 				finally
 				{
-					if (flag)
+					if (lockTaken)
 					{
 						Monitor.Exit(this);
 					}
@@ -151,22 +151,22 @@ namespace Draberia.Vpn.Interop
 		{
 			checked
 			{
-				bool flag = default(bool);
+				bool lockTaken = default(bool);
 				try
 				{
-					Monitor.Enter(this, ref flag);
+					Monitor.Enter(this, ref lockTaken);
 					if (m_aEventSinkHelpers != null)
 					{
 						int count = m_aEventSinkHelpers.Count;
-						int num = 0;
+						int index = 0;
 						if (0 < count)
 						{
 							while (true)
 							{
-								_IMBVpnLicenseControllerEvents_SinkHelper sinkHelper = (_IMBVpnLicenseControllerEvents_SinkHelper)m_aEventSinkHelpers[num];
+								_IMBVpnLicenseControllerEvents_SinkHelper sinkHelper = (_IMBVpnLicenseControllerEvents_SinkHelper)m_aEventSinkHelpers[index];
 								if (sinkHelper.m_LicenseConfigChangedDelegate != null && sinkHelper.m_LicenseConfigChangedDelegate.Equals(handler))
 								{
-									m_aEventSinkHelpers.RemoveAt(num);
+									m_aEventSinkHelpers.RemoveAt(index);
 									m_ConnectionPoint.Unadvise(sinkHelper.m_dwCookie);
 									if (count <= 1)
 									{
@@ -176,8 +176,8 @@ namespace Draberia.Vpn.Interop
 									}
 									break;
 								}
-								num++;
-								if (num >= count)
+								index++;
+								if (index >= count)
 								{
 									break;
 								}
@@ -187,7 +187,7 @@ namespace Draberia.Vpn.Interop
 				}
 				finally
 				{
-					if (flag)
+					if (lockTaken)
 					{
 						Monitor.Exit(this);
 					}
@@ -199,24 +199,24 @@ namespace Draberia.Vpn.Interop
 		{
 			checked
 			{
-				bool flag = default(bool);
+				bool lockTaken = default(bool);
 				try
 				{
-					Monitor.Enter(this, ref flag);
+					Monitor.Enter(this, ref lockTaken);
 					if (m_ConnectionPoint == null)
 					{
 						Init();
 					}
-					_IMBVpnLicenseControllerEvents_SinkHelper obj = new _IMBVpnLicenseControllerEvents_SinkHelper();
+					_IMBVpnLicenseControllerEvents_SinkHelper sinkHelper = new _IMBVpnLicenseControllerEvents_SinkHelper();
 					int pdwCookie = default(int);
-					m_ConnectionPoint.Advise(obj, out pdwCookie);
-					obj.m_dwCookie = pdwCookie;
-					obj.m_LicenseProcessingErrorDelegate = handler;
-					m_aEventSinkHelpers.Add(obj);
+					m_ConnectionPoint.Advise(sinkHelper, out pdwCookie);
+					sinkHelper.m_dwCookie = pdwCookie;
+					sinkHelper.m_LicenseProcessingErrorDelegate = handler;
+					m_aEventSinkHelpers.Add(sinkHelper);
 				}
 				finally
 				{
-					if (flag)
+					if (lockTaken)
 					{
 						Monitor.Exit(this);
 					}
@@ -228,22 +228,22 @@ namespace Draberia.Vpn.Interop
 		{
 			checked
 			{
-				bool flag = default(bool);
+				bool lockTaken = default(bool);
 				try
 				{
-					Monitor.Enter(this, ref flag);
+					Monitor.Enter(this, ref lockTaken);
 					if (m_aEventSinkHelpers != null)
 					{
 						int count = m_aEventSinkHelpers.Count;
-						int num = 0;
+						int index = 0;
 						if (0 < count)
 						{
 							while (true)
 							{
-								_IMBVpnLicenseControllerEvents_SinkHelper sinkHelper = (_IMBVpnLicenseControllerEvents_SinkHelper)m_aEventSinkHelpers[num];
+								_IMBVpnLicenseControllerEvents_SinkHelper sinkHelper = (_IMBVpnLicenseControllerEvents_SinkHelper)m_aEventSinkHelpers[index];
 								if (sinkHelper.m_LicenseProcessingErrorDelegate != null && sinkHelper.m_LicenseProcessingErrorDelegate.Equals(handler))
 								{
-									m_aEventSinkHelpers.RemoveAt(num);
+									m_aEventSinkHelpers.RemoveAt(index);
 									m_ConnectionPoint.Unadvise(sinkHelper.m_dwCookie);
 									if (count <= 1)
 									{
@@ -253,8 +253,8 @@ namespace Draberia.Vpn.Interop
 									}
 									break;
 								}
-								num++;
-								if (num >= count)
+								index++;
+								if (index >= count)
 								{
 									break;
 								}
@@ -264,7 +264,7 @@ namespace Draberia.Vpn.Interop
 				}
 				finally
 				{
-					if (flag)
+					if (lockTaken)
 					{
 						Monitor.Exit(this);
 					}

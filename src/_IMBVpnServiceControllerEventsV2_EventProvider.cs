@@ -15,11 +15,11 @@ internal sealed partial class _IMBVpnServiceControllerEventsV2_EventProvider : _
 
     private void Init()
     {
-        IConnectionPoint ret = null;
+        IConnectionPoint connectionPoint = null;
 
         Guid riid = new(3672060772u, 43711, 19863, 176, 48, 31, 139, 61, 130, 200, 180);
-        ((IConnectionPointContainer)m_wkConnectionPointContainer.Target).FindConnectionPoint(ref riid, out ret);
-        m_ConnectionPoint = (IConnectionPoint)ret;
+        ((IConnectionPointContainer)m_wkConnectionPointContainer.Target).FindConnectionPoint(ref riid, out connectionPoint);
+        m_ConnectionPoint = connectionPoint;
         m_aEventSinkHelpers = new ArrayList();
     }
 
@@ -32,9 +32,9 @@ internal sealed partial class _IMBVpnServiceControllerEventsV2_EventProvider : _
                 Init();
             }
             _IMBVpnServiceControllerEventsV2_SinkHelper sinkHelper = new();
-            int handle = 0;
-            m_ConnectionPoint.Advise(sinkHelper, out handle);
-            sinkHelper.m_dwCookie = handle;
+            int cookie = 0;
+            m_ConnectionPoint.Advise(sinkHelper, out cookie);
+            sinkHelper.m_dwCookie = cookie;
             sinkHelper.m_ServiceAutoStartChangedCallbackDelegate = handler;
             m_aEventSinkHelpers.Add(sinkHelper);
         }
@@ -47,15 +47,15 @@ internal sealed partial class _IMBVpnServiceControllerEventsV2_EventProvider : _
             if (m_aEventSinkHelpers != null)
             {
                 int count = m_aEventSinkHelpers.Count;
-                int num = 0;
+                int index = 0;
                 if (0 < count)
                 {
                     do
                     {
-                        _IMBVpnServiceControllerEventsV2_SinkHelper sinkHelper = (_IMBVpnServiceControllerEventsV2_SinkHelper)m_aEventSinkHelpers[num];
+                        _IMBVpnServiceControllerEventsV2_SinkHelper sinkHelper = (_IMBVpnServiceControllerEventsV2_SinkHelper)m_aEventSinkHelpers[index];
                         if (sinkHelper.m_ServiceAutoStartChangedCallbackDelegate != null && sinkHelper.m_ServiceAutoStartChangedCallbackDelegate.Equals(handler))
                         {
-                            m_aEventSinkHelpers.RemoveAt(num);
+                            m_aEventSinkHelpers.RemoveAt(index);
                             m_ConnectionPoint.Unadvise(sinkHelper.m_dwCookie);
                             if (count <= 1)
                             {
@@ -66,9 +66,9 @@ internal sealed partial class _IMBVpnServiceControllerEventsV2_EventProvider : _
                             break;
                         }
 
-                        num++;
+                        index++;
                     }
-                    while (num < count);
+                    while (index < count);
                 }
             }
         }
@@ -101,9 +101,9 @@ internal sealed partial class _IMBVpnServiceControllerEventsV2_EventProvider : _
         }
     }
 
-    public _IMBVpnServiceControllerEventsV2_EventProvider(object connectionPointContainer_)
+    public _IMBVpnServiceControllerEventsV2_EventProvider(object connectionPointContainer)
     {
-        m_wkConnectionPointContainer = new WeakReference((IConnectionPointContainer)connectionPointContainer_);
+        m_wkConnectionPointContainer = new WeakReference((IConnectionPointContainer)connectionPointContainer);
     }
 
     public void Dispose()

@@ -15,11 +15,11 @@ internal sealed partial class _IMBVpnServiceControllerEvents_EventProvider : _IM
 
     private void Init()
     {
-        IConnectionPoint ret = null;
+        IConnectionPoint connectionPoint = null;
 
         Guid riid = new(1949156929u, 33528, 18436, 145, 136, 12, 21, 218, 65, 211, 229);
-        ((IConnectionPointContainer)m_wkConnectionPointContainer.Target).FindConnectionPoint(ref riid, out ret);
-        m_ConnectionPoint = (IConnectionPoint)ret;
+        ((IConnectionPointContainer)m_wkConnectionPointContainer.Target).FindConnectionPoint(ref riid, out connectionPoint);
+        m_ConnectionPoint = connectionPoint;
         m_aEventSinkHelpers = new ArrayList();
     }
 
@@ -32,9 +32,9 @@ internal sealed partial class _IMBVpnServiceControllerEvents_EventProvider : _IM
                 Init();
             }
             _IMBVpnServiceControllerEvents_SinkHelper sinkHelper = new();
-            int handle = 0;
-            m_ConnectionPoint.Advise(sinkHelper, out handle);
-            sinkHelper.m_dwCookie = handle;
+            int cookie = 0;
+            m_ConnectionPoint.Advise(sinkHelper, out cookie);
+            sinkHelper.m_dwCookie = cookie;
             sinkHelper.m_ServiceStoppingDelegate = handler;
             m_aEventSinkHelpers.Add(sinkHelper);
         }
@@ -47,15 +47,15 @@ internal sealed partial class _IMBVpnServiceControllerEvents_EventProvider : _IM
             if (m_aEventSinkHelpers != null)
             {
                 int count = m_aEventSinkHelpers.Count;
-                int num = 0;
+                int index = 0;
                 if (0 < count)
                 {
                     do
                     {
-                        _IMBVpnServiceControllerEvents_SinkHelper sinkHelper = (_IMBVpnServiceControllerEvents_SinkHelper)m_aEventSinkHelpers[num];
+                        _IMBVpnServiceControllerEvents_SinkHelper sinkHelper = (_IMBVpnServiceControllerEvents_SinkHelper)m_aEventSinkHelpers[index];
                         if (sinkHelper.m_ServiceStoppingDelegate != null && sinkHelper.m_ServiceStoppingDelegate.Equals(handler))
                         {
-                            m_aEventSinkHelpers.RemoveAt(num);
+                            m_aEventSinkHelpers.RemoveAt(index);
                             m_ConnectionPoint.Unadvise(sinkHelper.m_dwCookie);
                             if (count <= 1)
                             {
@@ -66,9 +66,9 @@ internal sealed partial class _IMBVpnServiceControllerEvents_EventProvider : _IM
                             break;
                         }
 
-                        num++;
+                        index++;
                     }
-                    while (num < count);
+                    while (index < count);
                 }
             }
         }
@@ -83,9 +83,9 @@ internal sealed partial class _IMBVpnServiceControllerEvents_EventProvider : _IM
                 Init();
             }
             _IMBVpnServiceControllerEvents_SinkHelper sinkHelper = new();
-            int handle = 0;
-            m_ConnectionPoint.Advise(sinkHelper, out handle);
-            sinkHelper.m_dwCookie = handle;
+            int cookie = 0;
+            m_ConnectionPoint.Advise(sinkHelper, out cookie);
+            sinkHelper.m_dwCookie = cookie;
             sinkHelper.m_LogLevelChangedDelegate = handler;
             m_aEventSinkHelpers.Add(sinkHelper);
         }
@@ -98,15 +98,15 @@ internal sealed partial class _IMBVpnServiceControllerEvents_EventProvider : _IM
             if (m_aEventSinkHelpers != null)
             {
                 int count = m_aEventSinkHelpers.Count;
-                int num = 0;
+                int index = 0;
                 if (0 < count)
                 {
                     do
                     {
-                        _IMBVpnServiceControllerEvents_SinkHelper sinkHelper = (_IMBVpnServiceControllerEvents_SinkHelper)m_aEventSinkHelpers[num];
+                        _IMBVpnServiceControllerEvents_SinkHelper sinkHelper = (_IMBVpnServiceControllerEvents_SinkHelper)m_aEventSinkHelpers[index];
                         if (sinkHelper.m_LogLevelChangedDelegate != null && sinkHelper.m_LogLevelChangedDelegate.Equals(handler))
                         {
-                            m_aEventSinkHelpers.RemoveAt(num);
+                            m_aEventSinkHelpers.RemoveAt(index);
                             m_ConnectionPoint.Unadvise(sinkHelper.m_dwCookie);
                             if (count <= 1)
                             {
@@ -117,9 +117,9 @@ internal sealed partial class _IMBVpnServiceControllerEvents_EventProvider : _IM
                             break;
                         }
 
-                        num++;
+                        index++;
                     }
-                    while (num < count);
+                    while (index < count);
                 }
             }
         }
@@ -134,9 +134,9 @@ internal sealed partial class _IMBVpnServiceControllerEvents_EventProvider : _IM
                 Init();
             }
             _IMBVpnServiceControllerEvents_SinkHelper sinkHelper = new();
-            int handle = 0;
-            m_ConnectionPoint.Advise(sinkHelper, out handle);
-            sinkHelper.m_dwCookie = handle;
+            int cookie = 0;
+            m_ConnectionPoint.Advise(sinkHelper, out cookie);
+            sinkHelper.m_dwCookie = cookie;
             sinkHelper.m_LogFileChangedDelegate = handler;
             m_aEventSinkHelpers.Add(sinkHelper);
         }
@@ -149,15 +149,15 @@ internal sealed partial class _IMBVpnServiceControllerEvents_EventProvider : _IM
             if (m_aEventSinkHelpers != null)
             {
                 int count = m_aEventSinkHelpers.Count;
-                int num = 0;
+                int index = 0;
                 if (0 < count)
                 {
                     do
                     {
-                        _IMBVpnServiceControllerEvents_SinkHelper sinkHelper = (_IMBVpnServiceControllerEvents_SinkHelper)m_aEventSinkHelpers[num];
+                        _IMBVpnServiceControllerEvents_SinkHelper sinkHelper = (_IMBVpnServiceControllerEvents_SinkHelper)m_aEventSinkHelpers[index];
                         if (sinkHelper.m_LogFileChangedDelegate != null && sinkHelper.m_LogFileChangedDelegate.Equals(handler))
                         {
-                            m_aEventSinkHelpers.RemoveAt(num);
+                            m_aEventSinkHelpers.RemoveAt(index);
                             m_ConnectionPoint.Unadvise(sinkHelper.m_dwCookie);
                             if (count <= 1)
                             {
@@ -168,9 +168,9 @@ internal sealed partial class _IMBVpnServiceControllerEvents_EventProvider : _IM
                             break;
                         }
 
-                        num++;
+                        index++;
                     }
-                    while (num < count);
+                    while (index < count);
                 }
             }
         }
@@ -185,9 +185,9 @@ internal sealed partial class _IMBVpnServiceControllerEvents_EventProvider : _IM
                 Init();
             }
             _IMBVpnServiceControllerEvents_SinkHelper sinkHelper = new();
-            int handle = 0;
-            m_ConnectionPoint.Advise(sinkHelper, out handle);
-            sinkHelper.m_dwCookie = handle;
+            int cookie = 0;
+            m_ConnectionPoint.Advise(sinkHelper, out cookie);
+            sinkHelper.m_dwCookie = cookie;
             sinkHelper.m_ShutdownUIDelegate = handler;
             m_aEventSinkHelpers.Add(sinkHelper);
         }
@@ -200,15 +200,15 @@ internal sealed partial class _IMBVpnServiceControllerEvents_EventProvider : _IM
             if (m_aEventSinkHelpers != null)
             {
                 int count = m_aEventSinkHelpers.Count;
-                int num = 0;
+                int index = 0;
                 if (0 < count)
                 {
                     do
                     {
-                        _IMBVpnServiceControllerEvents_SinkHelper sinkHelper = (_IMBVpnServiceControllerEvents_SinkHelper)m_aEventSinkHelpers[num];
+                        _IMBVpnServiceControllerEvents_SinkHelper sinkHelper = (_IMBVpnServiceControllerEvents_SinkHelper)m_aEventSinkHelpers[index];
                         if (sinkHelper.m_ShutdownUIDelegate != null && sinkHelper.m_ShutdownUIDelegate.Equals(handler))
                         {
-                            m_aEventSinkHelpers.RemoveAt(num);
+                            m_aEventSinkHelpers.RemoveAt(index);
                             m_ConnectionPoint.Unadvise(sinkHelper.m_dwCookie);
                             if (count <= 1)
                             {
@@ -219,9 +219,9 @@ internal sealed partial class _IMBVpnServiceControllerEvents_EventProvider : _IM
                             break;
                         }
 
-                        num++;
+                        index++;
                     }
-                    while (num < count);
+                    while (index < count);
                 }
             }
         }
@@ -272,9 +272,9 @@ internal sealed partial class _IMBVpnServiceControllerEvents_EventProvider : _IM
         }
     }
 
-    public _IMBVpnServiceControllerEvents_EventProvider(object connectionPointContainer_)
+    public _IMBVpnServiceControllerEvents_EventProvider(object connectionPointContainer)
     {
-        m_wkConnectionPointContainer = new WeakReference((IConnectionPointContainer)connectionPointContainer_);
+        m_wkConnectionPointContainer = new WeakReference((IConnectionPointContainer)connectionPointContainer);
     }
 
     public void Dispose()
